@@ -1,0 +1,8 @@
+internal enum CursorColor
+{
+    BlinkBlackTransp,
+    BlinkWhiteTransp,
+    BlinkBlackWhite,
+    White,
+    Black
+}

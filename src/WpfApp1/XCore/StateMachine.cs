@@ -1,0 +1,10 @@
+namespace ThermalGUI.XCore
+{
+    public enum StateMachine
+    {
+        ActiveState,
+        Erasing,
+        Flashing,
+        IsCheckSum
+    }
+}
