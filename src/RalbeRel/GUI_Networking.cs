@@ -25,6 +25,7 @@ namespace ThermalGUI
 
             if (nameCom != null)
             {
+                s.Port = nameCom;
                 s.PortOpen(nameCom);
                 System.Threading.Thread.Sleep(100);
                 if (CheckDeviceType())
@@ -257,6 +258,7 @@ namespace ThermalGUI
                 try
                 {
                     bool check = CheckDeviceType();
+                    UpdateBridgeStatus(s.NotBridged);
                     if (check)
                     {
                         s.PortWrite(cmdUtil.statusRequest);

@@ -395,7 +395,7 @@ namespace ThermalGUI
             catch { }
         }
 
-        private string GetFirmVer()
+        public string GetFirmVer()
         {
             s.PortWrite(cmdUtil.CheckSumD(cmdUtil.getFirmwareVersion));
             System.Threading.Thread.Sleep(250);

@@ -171,7 +171,7 @@ namespace ThermalGUI
         /// <summary>
         /// Разбиваем данные. Получаем не заголовочную части.
         /// </summary>
-        private List<byte> ExtractMainData(byte[] data)
+        internal static List<byte> ExtractMainData(byte[] data)
         {
             List<byte> res = new List<byte>();
 

@@ -418,12 +418,12 @@ namespace ThermalGUI.XCore
             if (NucTypeCheckBox.Checked)
             {
                 NucTypeCheckBox.Text = parser.GetSetting("ExternalNUC", "text");
-                cmd = Commands.CreateCommand(cmdERC2.ExternalNUC);
+                cmd = cmdUtil.CheckSumD(cmdERC2.ExternalNUC);
             }
             else if (!NucTypeCheckBox.Checked)
             {
                 NucTypeCheckBox.Text = parser.GetSetting("InternalNUC", "text");
-                cmd = Commands.CreateCommand(cmdERC2.InternalNUC);
+                cmd = cmdUtil.CheckSumD(cmdERC2.InternalNUC);
             }
             serialPort.PortWrite(cmd);
         }

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Text;
 using System.Threading;
 
-public class SerialCom
+public partial class SerialCom
 {
     private string port;      // Com port name.
     private int baudrate;     //Baud rate.

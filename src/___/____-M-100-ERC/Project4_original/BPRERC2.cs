@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
-using CsharpWindowPlateforme;
 
 namespace ThermalGUI
 {

@@ -6,7 +6,7 @@ using Microsoft.Win32;
 using System.Windows.Forms;
 
 
-public class SerialCom
+public partial class SerialCom
 {
     private SerialPort serialPort1;
     public string portName;
@@ -41,45 +41,6 @@ public class SerialCom
         {
             serialPort1.Close();
         }
-    }
-
-    public bool IsPortOpened()
-    {
-        if (!serialPort1.IsOpen)
-        {
-            try
-            {
-                if (!serialPort1.IsOpen)
-                {
-                    serialPort1.BaudRate = 9600;
-                    serialPort1.DataBits = 8;
-                    serialPort1.StopBits = StopBits.One;
-                    serialPort1.Parity = Parity.None;
-                    serialPort1.Open();
-                    return serialPort1.IsOpen;
-                }
-            }
-            catch (Exception e)
-            {
-                MessageBox.Show(e.Message);
-                System.Windows.Forms.Application.ExitThread();
-                System.Windows.Forms.Application.Exit();
-                return false;
-            }
-        }
-        return serialPort1.IsOpen;
-    }
-
-    public bool PortWrite(byte[] comBuf)
-    {
-        if (serialPort1.IsOpen)
-        {
-            isWriteByte = true;
-            serialPort1.Write(comBuf, 0, comBuf.Length);
-            isWriteByte = false;
-            return true;
-        }
-        return false;
     }
 
     public bool PortWriteRecord(byte[] comBuf)
