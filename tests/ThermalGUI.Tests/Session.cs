@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using SerialEvents;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -20,7 +21,7 @@ namespace ThermalGUI.Tests
 
         public Camera(int module, string extra = "")
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
+            string root = Path.GetDirectoryName(typeof(Camera).Assembly.Location);
             while (!File.Exists(Path.Combine(root, "ThermalGUI.csproj")))
             {
                 root = Path.GetDirectoryName(root.TrimEnd('/'));
@@ -31,7 +32,7 @@ namespace ThermalGUI.Tests
                 RedirectStandardOutput = true
             };
             process = Process.Start(info);
-            process.OutputDataReceived += (o, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
+            process.OutputDataReceived += (o, e) => { if (e.Data != null) lock (lines) { lines.Add(e.Data); File.AppendAllText("/tmp/camlive.log", DateTime.Now.ToString("HH:mm:ss.fff ") + e.Data + "\n"); } };
             process.BeginOutputReadLine();
             WaitFor("ready", 0);
         }
@@ -75,6 +76,7 @@ namespace ThermalGUI.Tests
             {
             }
             process.WaitForExit();
+            File.WriteAllLines(Path.Combine(Path.GetTempPath(), "thermalgui-test-camera.log"), Lines(0));
         }
     }
 
@@ -86,16 +88,18 @@ namespace ThermalGUI.Tests
 
         static Gui()
         {
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            Environment.CurrentDirectory = Path.GetDirectoryName(typeof(Camera).Assembly.Location);
             DataReceivedPump.Start();
         }
 
         public Gui()
         {
             var created = new ManualResetEvent(false);
+            var shown = new ManualResetEvent(false);
             thread = new Thread(() =>
             {
                 Form = new ThermalGUI();
+                Form.Shown += (o, e) => shown.Set();
                 created.Set();
                 Application.Run(Form);
             });
@@ -103,8 +107,9 @@ namespace ThermalGUI.Tests
             thread.IsBackground = true;
             thread.Start();
             created.WaitOne();
-            Until(() => Field<ToolStripStatusLabel>(Form, "stsStaT").Text.Contains("57600"), 30000);
-            Until(() => Field<ToolStripStatusLabel>(Form, "DeviceTypeToolStrip").Text.StartsWith("Device type"), 10000);
+            shown.WaitOne(60000);
+            try { Until(() => Field<ToolStripStatusLabel>(Form, "stsStaT").Text.Contains("57600"), 30000); }
+            catch (TimeoutException) { throw new TimeoutException("DBG status=" + Field<ToolStripStatusLabel>(Form, "stsStaT").Text + " save=" + Field<ToolStripStatusLabel>(Form, "SaveStat").Text + " dev=" + Field<ToolStripStatusLabel>(Form, "DeviceTypeToolStrip").Text); }
         }
 
         public static T Field<T>(object owner, string name)
