@@ -5,8 +5,9 @@
  * state: module type, shutter, zoom, palette, reticle, NUC mode and interval, image position and flips,
  * module name, clock, factory set, snapshots, bad pixels and cursor, firmware text, device ID, voltage.
  *
- * Usage: camera [-m MODULE] [-l LINK] [--no-shutter]   (MODULE 41, LINK /dev/ttyUSB0 by default)
- * SIGTERM or SIGINT removes LINK and ends it.
+ * Usage: camera [-m MODULE] [-l LINK] [--no-shutter] [--crc-fault]   (MODULE 41, LINK /dev/ttyUSB0 by default)
+ * --no-shutter: a module without a shutter; --crc-fault: the module's check of uploaded firmware packets fails,
+ * so programStatus answers 1 (CRC fail). SIGTERM or SIGINT removes LINK and ends it.
  *
  * Requests are [lead, total length, command, ...] with lead E6, A8 or A9; any other byte is skipped.
  * Replies: E6 -> [E6, len, cmd, data..., xor]; A8 -> [A8, len, cmd, sub, data..., xor];
@@ -58,7 +59,7 @@ struct settings
 static const struct settings defaults = { 1, 0, 1, 0, 0, 0, 1, 10, 0, 0, 0, 0, "" };
 
 static struct settings cur, factory;
-static int module = 41, shutter = 1;
+static int module = 41, shutter = 1, crc_fault = 0;
 static int snaps[MAX_SNAPS], nsnaps, snap_cur = 1;
 static uint32_t bad[MAX_BAD];
 static int nbad;
@@ -317,7 +318,7 @@ static void handle_e6(const uint8_t *b, int len)
         case 0x00: r[0] = 0x31; r[1] = cur.nuc_auto ? 2 : 1; reply(0xE6, r, 2); break;
         case 0x01: cur.nuc_auto = 0; printf("# nuc auto 0\n"); break;
         case 0x02: cur.nuc_auto = 1; printf("# nuc auto 1\n"); break;
-        case 0x0D: cur = factory; printf("# factory reset\n"); break;
+        case 0x0D: cur = factory; printf("# factory reset\n# zoom %d\n# module name %s\n", cur.zoom, cur.name); break;
         case 0x0E: factory = cur; printf("# factory save\n"); break;
         case 0x0F: factory = defaults; printf("# factory erase\n"); break;
         }
@@ -452,7 +453,7 @@ static void handle_a9(const uint8_t *b, int len)
     case 0xA5: printf("# reticle number %d\n", a); break;
     case 0xA8:
     {
-        int ok = checksum_of(b, len - 1) == b[len - 1];
+        int ok = checksum_of(b, len - 1) == b[len - 1] && !crc_fault;
         if (!ok)
             prog_status = 1;
         printf("# upload packet %d %s\n", b[len - 3] | b[len - 2] << 8, ok ? "ok" : "crc fail");
@@ -472,9 +473,11 @@ int main(int argc, char **argv)
             link_path = argv[++i];
         else if (!strcmp(argv[i], "--no-shutter"))
             shutter = 0;
+        else if (!strcmp(argv[i], "--crc-fault"))
+            crc_fault = 1;
         else
         {
-            fprintf(stderr, "usage: camera [-m MODULE] [-l LINK] [--no-shutter]\n");
+            fprintf(stderr, "usage: camera [-m MODULE] [-l LINK] [--no-shutter] [--crc-fault]\n");
             return 2;
         }
     }

@@ -6,7 +6,10 @@
  * - each pty slave that the process opens gets a receive buffer of 350000 bytes (SerialCom's
  *   ReadBufferSize), filled by a thread that reads the pty; read(), poll() (POLLIN), ioctl(FIONREAD) and
  *   tcflush() on that descriptor are served from it;
- * - each timed wait of pthread_cond_timedwait is rounded up to whole 15.625 ms timer ticks.
+ * - each timed wait of pthread_cond_timedwait is rounded up to whole 15.625 ms timer ticks;
+ * - a path written with Windows' backslashes (ThermalGUI loads "Resources\\<art>" with Image.FromFile) that
+ *   stat, lstat or fopen do not find is tried again with slashes: MONO_IOMAP maps Mono's own file opens,
+ *   but not File.Exists nor libgdiplus, which Image.FromFile goes through.
  * Build: gcc -shared -fPIC -O2 -o stubs/serialshim/libserialshim.so stubs/serialshim/serialshim.c -ldl -lpthread
  */
 #define _GNU_SOURCE
@@ -17,6 +20,7 @@
 #include <pthread.h>
 #include <signal.h>
 #include <stdarg.h>
+#include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <sys/eventfd.h>
@@ -539,4 +543,44 @@ int pthread_cond_timedwait(pthread_cond_t *cond, pthread_mutex_t *mutex, const s
     target = now + (wait + TICK_NS - 1) / TICK_NS * TICK_NS;
     struct timespec rounded = { target / 1000000000LL, target % 1000000000LL };
     return real_cond_timedwait(cond, mutex, &rounded);
+}
+
+static int with_slashes(const char *path, char *out, size_t size)
+{
+    if (path == NULL || strchr(path, '\\') == NULL || strlen(path) >= size)
+    {
+        return 0;
+    }
+    for (size_t i = 0; (out[i] = path[i] == '\\' ? '/' : path[i]) != 0; i++)
+    {
+    }
+    return 1;
+}
+
+static int (*real_stat)(const char *, struct stat *);
+static int (*real_lstat)(const char *, struct stat *);
+static FILE *(*real_fopen)(const char *, const char *);
+
+int stat(const char *path, struct stat *buf)
+{
+    RESOLVE(real_stat, "stat");
+    char mapped[4096];
+    int r = real_stat(path, buf);
+    return r != 0 && errno == ENOENT && with_slashes(path, mapped, sizeof mapped) ? real_stat(mapped, buf) : r;
+}
+
+int lstat(const char *path, struct stat *buf)
+{
+    RESOLVE(real_lstat, "lstat");
+    char mapped[4096];
+    int r = real_lstat(path, buf);
+    return r != 0 && errno == ENOENT && with_slashes(path, mapped, sizeof mapped) ? real_lstat(mapped, buf) : r;
+}
+
+FILE *fopen(const char *path, const char *mode)
+{
+    RESOLVE(real_fopen, "fopen");
+    char mapped[4096];
+    FILE *f = real_fopen(path, mode);
+    return f == NULL && errno == ENOENT && with_slashes(path, mapped, sizeof mapped) ? real_fopen(mapped, mode) : f;
 }

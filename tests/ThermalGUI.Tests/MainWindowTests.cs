@@ -16,26 +16,27 @@ namespace ThermalGUI.Tests
             return Gui.Field<RadioButton>(gui.Form, name).Checked;
         }
 
-        [Fact]
-        public void StartConnectsAndReadsBackWhatTheCameraHolds()
+        [Theory]
+        [InlineData(41, "ZoomX4:# zoom 4", "Reticle_3:# reticle type 2")]
+        [InlineData(39, "ZoomX2:# zoom 2", "IsotermRadioButton:# palette 4")]
+        public void StartConnectsAndReadsBackWhatTheCameraHolds(int module, string zoom, string other)
         {
-            using (var camera = new Camera(41))
+            using (var camera = new Camera(module))
             {
                 using (var gui = new Gui())
                 {
                     Assert.Equal("/dev/ttyUSB0: 57600,8,N,1", Gui.Field<ToolStripStatusLabel>(gui.Form, "stsStaT").Text);
-                    Assert.Equal("Device type: 41", Gui.Field<ToolStripStatusLabel>(gui.Form, "DeviceTypeToolStrip").Text);
-                    int mark = camera.Mark;
-                    Check(gui, "ZoomX4");
-                    Check(gui, "Reticle_3");
-                    Check(gui, "RainbowRadioButton");
-                    camera.WaitFor("# zoom 4", mark);
-                    camera.WaitFor("# reticle type 2", mark);
-                    camera.WaitFor("# palette 3", mark);
+                    Assert.Equal("Device type: " + module, Gui.Field<ToolStripStatusLabel>(gui.Form, "DeviceTypeToolStrip").Text);
+                    foreach (var setting in new[] { zoom, other })
+                    {
+                        int mark = camera.Mark;
+                        Check(gui, setting.Split(':')[0]);
+                        camera.WaitFor(setting.Split(':')[1], mark);
+                    }
                 }
                 using (var gui = new Gui())
                 {
-                    Gui.Until(() => IsChecked(gui, "ZoomX4") && IsChecked(gui, "Reticle_3") && IsChecked(gui, "RainbowRadioButton"));
+                    Gui.Until(() => IsChecked(gui, zoom.Split(':')[0]) && IsChecked(gui, other.Split(':')[0]));
                 }
             }
         }

@@ -31,8 +31,10 @@ namespace ThermalGUI.Tests
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             };
+            // stubs/serialshim belongs to ThermalGUI's process only: in the camera it would read the camera's replies from the pty's slave end.
+            info.EnvironmentVariables.Remove("LD_PRELOAD");
             process = Process.Start(info);
-            process.OutputDataReceived += (o, e) => { if (e.Data != null) lock (lines) { lines.Add(e.Data); File.AppendAllText("/tmp/camlive.log", DateTime.Now.ToString("HH:mm:ss.fff ") + e.Data + "\n"); } };
+            process.OutputDataReceived += (o, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
             process.BeginOutputReadLine();
             WaitFor("ready", 0);
         }
@@ -108,8 +110,8 @@ namespace ThermalGUI.Tests
             thread.Start();
             created.WaitOne();
             shown.WaitOne(60000);
-            try { Until(() => Field<ToolStripStatusLabel>(Form, "stsStaT").Text.Contains("57600"), 30000); }
-            catch (TimeoutException) { throw new TimeoutException("DBG status=" + Field<ToolStripStatusLabel>(Form, "stsStaT").Text + " save=" + Field<ToolStripStatusLabel>(Form, "SaveStat").Text + " dev=" + Field<ToolStripStatusLabel>(Form, "DeviceTypeToolStrip").Text); }
+            Until(() => Field<ToolStripStatusLabel>(Form, "stsStaT").Text.Contains("57600"), 30000);
+            Until(() => Field<ToolStripStatusLabel>(Form, "DeviceTypeToolStrip").Text.StartsWith("Device type"), 10000);
         }
 
         public static T Field<T>(object owner, string name)
@@ -139,6 +141,49 @@ namespace ThermalGUI.Tests
         public void Click(string menuItem)
         {
             Do(() => Field<ToolStripMenuItem>(Form, menuItem).PerformClick());
+        }
+
+        /// <summary>Clicks a menu item that asks for the service password and gives it.</summary>
+        public void ClickWithPassword(string menuItem, string password = "service")
+        {
+            Click(menuItem);
+            var form = Open<Password>();
+            Post(() =>
+            {
+                form.Controls.Find("PasswordBox", true)[0].Text = password;
+                ((Button)form.Controls.Find("OK", true)[0]).PerformClick();
+            });
+        }
+
+        /// <summary>Answers the save dialog that the program shows (Mono's own dialog form) with a file and a filter.</summary>
+        public void AnswerFileDialog(string path, int filterIndex)
+        {
+            Form dialog = null;
+            Until(() => (dialog = OpenForms().FirstOrDefault(f => f.GetType().Name == "DialogForm")) != null);
+            Do(() =>
+            {
+                var combos = dialog.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ToList();
+                var type = combos.First(c => c.Items.Count > 0);
+                type.SelectedIndex = filterIndex - 1;
+                combos.First(c => c != type).Text = path;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            });
+        }
+
+        public static T Control<T>(Form form, string name) where T : Control
+        {
+            return form.Controls.Find(name, true).OfType<T>().Single();
+        }
+
+        /// <summary>Calls a handler or method of a form on its thread, as its event would.</summary>
+        public void Call(object target, string method, params object[] args)
+        {
+            Do(() => target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args));
+        }
+
+        public void Press(Form form, string button)
+        {
+            Do(() => Control<Button>(form, button).PerformClick());
         }
 
         public T Open<T>(int timeoutMs = 10000) where T : Form
@@ -203,12 +248,19 @@ namespace ThermalGUI.Tests
         {
             try
             {
-                Do(() => Form.Close());
+                Post(() =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != Form).ToList())
+                    {
+                        open.Close();
+                    }
+                    Form.Close();
+                });
             }
             catch (Exception)
             {
             }
-            thread.Join(10000);
+            thread.Join(15000);
         }
     }
 }

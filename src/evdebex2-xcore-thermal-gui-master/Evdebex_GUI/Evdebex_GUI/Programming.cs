@@ -474,7 +474,7 @@ namespace ThermalGUI
                         files = myvar.Substring(start, (enter - start + 1));
                         programmingProcedure(files);
                         Thread.Sleep(1000);
-                        return;
+                        break;
                     }
                     else
                     {

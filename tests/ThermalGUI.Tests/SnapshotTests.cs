@@ -1,0 +1,108 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ThermalGUI.Tests
+{
+    public class SnapshotTests
+    {
+        /// <summary>The camera's picture of snapshot n (stubs/camera: (x / 4 + y / 4 + 40 * n) &amp; 0xFF).</summary>
+        private static void AssertPicture(Image image, int n)
+        {
+            var bitmap = new Bitmap(image);
+            Assert.Equal(640, bitmap.Width);
+            Assert.Equal(480, bitmap.Height);
+            foreach (var p in new[] { new Point(0, 0), new Point(639, 0), new Point(5, 300), new Point(639, 479), new Point(320, 240) })
+            {
+                Assert.Equal((p.X / 4 + p.Y / 4 + 40 * n) & 0xFF, bitmap.GetPixel(p.X, p.Y).R);
+            }
+        }
+
+        private static void Download(Gui gui, Form form, int n)
+        {
+            var list = Gui.Control<ComboBox>(form, "snapshotNum");
+            gui.Do(() => list.SelectedIndex = n - 1);
+            gui.Call(form, "SnapshotNum_SelectionChangeCommitted", list, EventArgs.Empty);
+            gui.Press(form, "downloadSnap");
+            Gui.Until(() => Gui.Control<PictureBox>(form, "snapshotBox").Image != null, 60000);
+        }
+
+        [Fact]
+        public void SnapDownListsDownloadsSavesAndDeletesTheCameraSnapshots()
+        {
+            using (var camera = new Camera(25))
+            using (var gui = new Gui())
+            {
+                gui.Click("toolStripMenuItem4");
+                var snap = gui.Open<SnapDown>();
+                Gui.Until(() => Gui.Control<ComboBox>(snap, "snapshotNum").Items.Count == 3);
+
+                int mark = camera.Mark;
+                Download(gui, snap, 2);
+                camera.WaitFor("# snapshot show 2", mark);
+                AssertPicture(Gui.Control<PictureBox>(snap, "snapshotBox").Image, 2);
+
+                string file = Path.Combine(Path.GetTempPath(), "thermalgui-snapshot.bmp");
+                File.Delete(file);
+                gui.Do(() => snap.SaveSnapshot(file, 2));
+                using (var saved = Image.FromFile(file))
+                {
+                    AssertPicture(saved, 2);
+                }
+
+                gui.Do(() => Gui.Control<ComboBox>(snap, "snapshotNum").SelectedIndex = -1);
+                gui.Press(snap, "deleteSnap");
+                Assert.Empty(Gui.Control<ComboBox>(snap, "snapshotNum").Items);
+                Assert.False(Gui.Control<Button>(snap, "downloadSnap").Enabled);
+            }
+        }
+
+        [Fact]
+        public void XCoreSnapshotsListDownloadSaveAndDeleteAll()
+        {
+            using (var camera = new Camera(41))
+            using (var gui = new Gui())
+            {
+                gui.Click("toolStripMenuItem4");
+                var snap = gui.Open<XCoreImage>();
+                Gui.Until(() => Gui.Control<ComboBox>(snap, "snapshotNum").Items.Count == 3);
+
+                int mark = camera.Mark;
+                Download(gui, snap, 3);
+                camera.WaitFor("# snapshot show 3", mark);
+                AssertPicture(Gui.Control<PictureBox>(snap, "snapshotBox").Image, 3);
+                Gui.Until(() => Gui.Control<Button>(snap, "saveSnap").Enabled, 10000);
+
+                foreach (var format in new[] { "jpg:1", "bmp:2", "gif:3" })
+                {
+                    string file = Path.Combine(Path.GetTempPath(), "thermalgui-xcore." + format.Split(':')[0]);
+                    File.Delete(file);
+                    gui.Post(() => Gui.Control<Button>(snap, "saveSnap").PerformClick());
+                    gui.AnswerFileDialog(file, int.Parse(format.Split(':')[1]));
+                    Gui.Until(() => File.Exists(file) && new FileInfo(file).Length > 0);
+                    using (var saved = Image.FromFile(file))
+                    {
+                        Assert.Equal(new[] { "jpg:" + ImageFormatGuid("Jpeg"), "bmp:" + ImageFormatGuid("Bmp"), "gif:" + ImageFormatGuid("Gif") }.First(f => f.StartsWith(format.Split(':')[0])).Split(':')[1], saved.RawFormat.Guid.ToString());
+                        if (format.StartsWith("bmp"))
+                        {
+                            AssertPicture(saved, 3);
+                        }
+                    }
+                }
+
+                mark = camera.Mark;
+                gui.Press(snap, "deleteSnap");
+                camera.WaitFor("> A8 05 1A 02 00", mark);
+                Assert.Empty(Gui.Control<ComboBox>(snap, "snapshotNum").Items);
+            }
+        }
+
+        private static string ImageFormatGuid(string name)
+        {
+            return ((System.Drawing.Imaging.ImageFormat)typeof(System.Drawing.Imaging.ImageFormat).GetProperty(name).GetValue(null)).Guid.ToString();
+        }
+    }
+}
