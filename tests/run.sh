@@ -6,8 +6,9 @@ gcc -O2 -Wall -o stubs/camera/camera stubs/camera/camera.c -lpthread || exit 1
 gcc -O2 -Wall -shared -fPIC -o stubs/serialshim/libserialshim.so stubs/serialshim/serialshim.c -ldl -lpthread || exit 1
 dotnet build tests/ThermalGUI.Tests/ThermalGUI.Tests.csproj || exit 1
 log=$(mktemp)
-xvfb-run -a dotnet test tests/ThermalGUI.Tests/ThermalGUI.Tests.csproj --no-build \
-    -e LD_PRELOAD="$PWD/stubs/serialshim/libserialshim.so" -e MONO_IOMAP=all "$@" 2>&1 | tee "$log"
+xvfb-run -a dotnet test tests/ThermalGUI.Tests/ThermalGUI.Tests.csproj --no-build "$@" -- \
+    RunConfiguration.EnvironmentVariables.LD_PRELOAD="$PWD/stubs/serialshim/libserialshim.so" \
+    RunConfiguration.EnvironmentVariables.MONO_IOMAP=all 2>&1 | tee "$log"
 rc=${PIPESTATUS[0]}
 passed=$(grep -oE 'Passed: +[0-9]+' "$log" | tail -n 1 | grep -oE '[0-9]+')
 failed=$(grep -oE 'Failed: +[0-9]+' "$log" | tail -n 1 | grep -oE '[0-9]+')
