@@ -163,6 +163,7 @@ namespace ThermalGUI
             stsStaT.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon;
             InitFunc();
             groupBox7.Visible = false;
+            toolStripMenuItem6.Visible = true;
             Com();
         }
 

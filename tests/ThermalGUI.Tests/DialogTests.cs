@@ -20,9 +20,11 @@ namespace ThermalGUI.Tests
                 gui.ClickWithPassword("imageAlignmentStripMenu");
                 gui.Open<ImageAlignment>();
                 gui.ClickWithPassword("toolStripMenuItem5");
-                gui.Open<XCore.XCoreBadPixel>();
+                var bpr = gui.Open<XCore.XCoreBadPixel>();
                 Assert.False(gui.Form.program || gui.Form.settings || gui.Form.align || gui.Form.bpr);
                 Assert.DoesNotContain(gui.OpenForms(), f => f is Password);
+                gui.Post(() => bpr.Close());
+                gui.CloseMessageBox();
             }
             using (var camera = new Camera(3))
             using (var gui = new Gui())

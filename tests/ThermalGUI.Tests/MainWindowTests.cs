@@ -130,6 +130,7 @@ namespace ThermalGUI.Tests
             using (var camera = new Camera(5))
             using (var gui = new Gui())
             {
+                Assert.True(Gui.Field<ToolStripMenuItem>(gui.Form, "toolStripMenuItem6").Available);
                 int mark = camera.Mark;
                 gui.Click("toolStripMenuItem6");
                 Assert.Equal("Settings saved", Gui.Field<ToolStripStatusLabel>(gui.Form, "SaveStat").Text);
