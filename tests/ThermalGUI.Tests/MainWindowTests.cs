@@ -27,6 +27,7 @@ namespace ThermalGUI.Tests
                 {
                     Assert.Equal("/dev/ttyUSB0: 57600,8,N,1", Gui.Field<ToolStripStatusLabel>(gui.Form, "stsStaT").Text);
                     Assert.Equal("Device type: " + module, Gui.Field<ToolStripStatusLabel>(gui.Form, "DeviceTypeToolStrip").Text);
+                    Gui.Until(() => Gui.Field<ToolStripStatusLabel>(gui.Form, "BridgeToolStrip").Text == "Not bridged");
                     foreach (var setting in new[] { zoom, other })
                     {
                         int mark = camera.Mark;
