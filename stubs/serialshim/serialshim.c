@@ -260,6 +260,15 @@ static mode_t mode_arg(int flags, va_list ap)
     return (flags & O_CREAT) || (flags & O_TMPFILE) == O_TMPFILE ? va_arg(ap, mode_t) : 0;
 }
 
+static int opened(int fd, int flags)
+{
+    if ((flags & O_ACCMODE) != O_WRONLY)
+    {
+        track(fd);
+    }
+    return fd;
+}
+
 int open(const char *path, int flags, ...)
 {
     va_list ap;
@@ -267,12 +276,7 @@ int open(const char *path, int flags, ...)
     mode_t mode = mode_arg(flags, ap);
     va_end(ap);
     RESOLVE(real_open, "open");
-    int fd = real_open(path, flags, mode);
-    if ((flags & O_ACCMODE) != O_WRONLY)
-    {
-        track(fd);
-    }
-    return fd;
+    return opened(real_open(path, flags, mode), flags);
 }
 
 int open64(const char *path, int flags, ...)
@@ -282,12 +286,7 @@ int open64(const char *path, int flags, ...)
     mode_t mode = mode_arg(flags, ap);
     va_end(ap);
     RESOLVE(real_open64, "open64");
-    int fd = real_open64(path, flags, mode);
-    if ((flags & O_ACCMODE) != O_WRONLY)
-    {
-        track(fd);
-    }
-    return fd;
+    return opened(real_open64(path, flags, mode), flags);
 }
 
 int openat(int dirfd, const char *path, int flags, ...)
@@ -297,12 +296,7 @@ int openat(int dirfd, const char *path, int flags, ...)
     mode_t mode = mode_arg(flags, ap);
     va_end(ap);
     RESOLVE(real_openat, "openat");
-    int fd = real_openat(dirfd, path, flags, mode);
-    if ((flags & O_ACCMODE) != O_WRONLY)
-    {
-        track(fd);
-    }
-    return fd;
+    return opened(real_openat(dirfd, path, flags, mode), flags);
 }
 
 int openat64(int dirfd, const char *path, int flags, ...)
@@ -312,12 +306,7 @@ int openat64(int dirfd, const char *path, int flags, ...)
     mode_t mode = mode_arg(flags, ap);
     va_end(ap);
     RESOLVE(real_openat64, "openat64");
-    int fd = real_openat64(dirfd, path, flags, mode);
-    if ((flags & O_ACCMODE) != O_WRONLY)
-    {
-        track(fd);
-    }
-    return fd;
+    return opened(real_openat64(dirfd, path, flags, mode), flags);
 }
 
 int close(int fd)
