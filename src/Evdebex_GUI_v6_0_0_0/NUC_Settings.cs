@@ -89,13 +89,13 @@ namespace ThermalGUI
                 switch (nucON)
                 {
                     case '0':
-                        nuC = true;
+                        nuC = !NUC_OFF.Checked;
                         NUC_OFF.Checked = true; break;
                     case '\0':
-                        nuC = true;
+                        nuC = !NUC_OFF.Checked;
                         NUC_OFF.Checked = true; break;
                     case '1':
-                        nuC = true;
+                        nuC = !NUC_ON.Checked;
                         NUC_ON.Checked = true; break;                    
                 }
             }                                                          
@@ -189,19 +189,25 @@ namespace ThermalGUI
             
         private void SET_Click(object sender, EventArgs e)
         {                                                                
+            byte interval;
+            if (!byte.TryParse(task, out interval))
+            {
+                MessageBox.Show(parser.GetSetting("NUCtimeWrong", "text"), parser.GetSetting("MessageWord3", "text"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
             if (evdebexGui.module == 33 || evdebexGui.module == 38 || evdebexGui.module == 39 || evdebexGui.module == 40)
             {
-                s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setNUCTime, System.Convert.ToByte(task))));
+                s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setNUCTime, interval)));
             }
             else if(evdebexGui.module == 41)
             {
-                s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.NUC_time, System.Convert.ToByte(task))));
+                s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.NUC_time, interval)));
             }
             else
             {                
                 s.PortWrite(cmdUtil.maintenance);
                 Thread.Sleep(250);
-                s.PortWrite(cmdUtil.CheckSum(cmdUtil.Concat(cmdUtil.setNucTimeInterval, System.Convert.ToByte(task))));
+                s.PortWrite(cmdUtil.CheckSum(cmdUtil.Concat(cmdUtil.setNucTimeInterval, interval)));
             }
         }
 

@@ -22,12 +22,12 @@ namespace ThermalGUI
                 {
                     if (drCskip)
                     {
-                        toolStripStatusLabel4.Text = parser.GetSetting("Zoomx1", "text");
+                        Invoke(new MethodInvoker(() => toolStripStatusLabel4.Text = parser.GetSetting("Zoomx1", "text")));
                     }
                     else
                     {
                         s.PortWrite(cmdUtil.CheckSumD(cmdUtil.setZoom1));
-                        toolStripStatusLabel4.Text = parser.GetSetting("Zoomx1", "text");
+                        Invoke(new MethodInvoker(() => toolStripStatusLabel4.Text = parser.GetSetting("Zoomx1", "text")));
                     }
                 }
             });
@@ -41,12 +41,12 @@ namespace ThermalGUI
                 {
                     if (drCskip)
                     {
-                        toolStripStatusLabel4.Text = parser.GetSetting("Zoomx2", "text");
+                        Invoke(new MethodInvoker(() => toolStripStatusLabel4.Text = parser.GetSetting("Zoomx2", "text")));
                     }
                     else
                     {
                         s.PortWrite(cmdUtil.CheckSumD(cmdUtil.setZoom2));
-                        toolStripStatusLabel4.Text = parser.GetSetting("Zoomx2", "text");
+                        Invoke(new MethodInvoker(() => toolStripStatusLabel4.Text = parser.GetSetting("Zoomx2", "text")));
                     }
                 }
             });
@@ -60,12 +60,12 @@ namespace ThermalGUI
                 {
                     if (drCskip)
                     {
-                        toolStripStatusLabel4.Text = parser.GetSetting("Zoomx4", "text");
+                        Invoke(new MethodInvoker(() => toolStripStatusLabel4.Text = parser.GetSetting("Zoomx4", "text")));
                     }
                     else
                     {
                         s.PortWrite(cmdUtil.CheckSumD(cmdUtil.setZoom3));
-                        toolStripStatusLabel4.Text = parser.GetSetting("Zoomx4", "text");
+                        Invoke(new MethodInvoker(() => toolStripStatusLabel4.Text = parser.GetSetting("Zoomx4", "text")));
                     }
                 }
             });
@@ -337,6 +337,7 @@ namespace ThermalGUI
                             save();
                             SetExternalNUC();
                         }
+                        else save();
                     }
                     else { save(); System.Threading.Thread.Sleep(2500); }
                     s.PortWrite(cmdUtil.operational);
@@ -352,6 +353,8 @@ namespace ThermalGUI
             }
             catch (Exception ex)
             {
+                saving = false;
+                this.Cursor = Cursors.Default;
                 MessageBox.Show(ex.Message);
             }
         }
@@ -428,7 +431,7 @@ namespace ThermalGUI
                 {
                     if (drCskip) { return; }
                     s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setPalete, (byte)(0x1))));
-                    s.PortWrite(cmdUtil.CheckSumD(cmdUtil.setWhiteHot));
+                    s.PortWrite(cmdUtil.CheckSumD(cmdUtil.setBlackHot));
                 }
             });
         }

@@ -88,7 +88,7 @@ namespace ThermalGUI
             comb = s.DataBytes;
             SaveStat.Text = BitConverter.ToString(s.DataBytes);
 
-            if (comb.Length != 0)
+            if (comb.Length > 1)
             {
                 if (comb[comb.Length - 2] != 0)
                 {
@@ -147,12 +147,13 @@ namespace ThermalGUI
                         drCskip = true;
                         comb = new byte[0];
                         System.Threading.Thread.Sleep(100);
-                        for (var i = 0; comb.Length == 0; i++)
+                        for (var i = 0; (comb == null || comb.Length < 2) && i < 10; i++)
                         {
                             s.PortWrite(cmdUtil.CheckSumD(cmdUtil.getReticleType));
                             System.Threading.Thread.Sleep(300);
                             comb = s.DataBytes;
                         }
+                        if (comb != null && comb.Length > 1)
                         switch (comb[comb.Length - 2])
                         {
                             case 0:
@@ -177,9 +178,12 @@ namespace ThermalGUI
                         s.PortWrite(cmdUtil.statusRequestOpg);
                         System.Threading.Thread.Sleep(250);
                         comb = s.DataBytes;
-                        string polarom = Convert.ToString(comb[comb.Length - 3], 2);
-                        drCskip = true;
-                        int lenPoool = polarom.Length;
+                        if (comb != null && comb.Length > 2)
+                        {
+                            string polarom = Convert.ToString(comb[comb.Length - 3], 2);
+                            drCskip = true;
+                            int lenPoool = polarom.Length;
+                        }
                     }
                     else if (module == 39 || module == 40 || module == 41) GetPolarity();
                     else if (module != 7 && module != 8)
@@ -267,7 +271,7 @@ namespace ThermalGUI
                         if(comb != null)
                         if (comb.Length == 0 || comb[0] != 0xE6)
                         {
-                            stsStaT.Text = parser.GetSetting("Wait", "text");
+                            Invoke(new MethodInvoker(() => stsStaT.Text = parser.GetSetting("Wait", "text")));
                                 if (!InvokeRequired)
                                 {
                                     stsStaT.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon;
@@ -289,7 +293,7 @@ namespace ThermalGUI
                             {
                                 Invoke(new MethodInvoker(() => stsStaT.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_On));
                             }
-                            stsStaT.Text = s.Port + ": 57600,8,N,1";
+                            Invoke(new MethodInvoker(() => stsStaT.Text = s.Port + ": 57600,8,N,1"));
                             string b = Convert.ToString((comb[comb.Length - 2] | 0x80), 2);
                             int ld = b.Length;
                             char zo = b[ld - 3];
@@ -309,7 +313,7 @@ namespace ThermalGUI
                 }
                 catch
                 {
-                    stsStaT.Text = parser.GetSetting("Wait", "text");
+                    Invoke(new MethodInvoker(() => stsStaT.Text = parser.GetSetting("Wait", "text")));
                     if (!InvokeRequired)
                     {
                         stsStaT.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon;
@@ -332,14 +336,14 @@ namespace ThermalGUI
                     if (InvokeRequired)
                         Invoke(new MethodInvoker(() => { BridgeToolStrip.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_On; }));
                     else BridgeToolStrip.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_On;
-                    BridgeToolStrip.Text = parser.GetSetting("NotBridged", "text"); 
+                    Invoke(new MethodInvoker(() => BridgeToolStrip.Text = parser.GetSetting("NotBridged", "text"))); 
                 }
                 else
                 {
                     if (InvokeRequired)
                         Invoke(new MethodInvoker(() => { BridgeToolStrip.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon; }));
                     else BridgeToolStrip.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon;
-                    BridgeToolStrip.Text = parser.GetSetting("Bridged", "text"); 
+                    Invoke(new MethodInvoker(() => BridgeToolStrip.Text = parser.GetSetting("Bridged", "text"))); 
                 }
             }
             catch { }
@@ -360,7 +364,7 @@ namespace ThermalGUI
             s.PortWrite(cmdUtil.CheckSumD(cmdUtil.getReticleType));
             s.WaitForBytes(10);
             comb = s.DataBytes;
-            if (comb != null)
+            if (comb != null && comb.Length > 1)
             {
                 switch (comb[comb.Length - 2])
                 {

@@ -182,6 +182,7 @@ namespace ThermalGUI
                     switch (check[check.Length - 2] & 0x7F)
                     {
                         case 0://0
+                            module = 0;
                             this.Invoke(new MethodInvoker(() =>
                             {
                                 groupBox7.Visible = true;
@@ -191,6 +192,7 @@ namespace ThermalGUI
                             }));
                             break;
                         case 1://1
+                            module = 1;
                             this.Invoke(new MethodInvoker(() =>
                             {
                                 groupBox7.Visible = true;  toolStripMenuItem2.Visible = true;
@@ -360,10 +362,13 @@ namespace ThermalGUI
                             }));
                             break;
                         case 35:
+                            module = 35;
                             break;
                         case 36:
+                            module = 36;
                             break;
                         case 37:
+                            module = 37;
                             break;
                     }
                     DeviceTypeToolStrip.Text = "Device type: " + module.ToString();

@@ -1,4 +1,5 @@
 using System;
+using System.Security.Cryptography;
 using System.Windows.Forms;
 
 namespace ThermalGUI
@@ -44,7 +45,12 @@ namespace ThermalGUI
 
         private void OK_Click(object sender, EventArgs e)
         {
-            if (PasswordBox.Text.Length == 0 || PasswordBox.Text != parser.GetSetting("Password", "text"))
+            string hash;
+            using (var pbkdf2 = new Rfc2898DeriveBytes(PasswordBox.Text, Convert.FromBase64String(parser.GetSetting("Password", "salt")), 100000, HashAlgorithmName.SHA256))
+            {
+                hash = Convert.ToBase64String(pbkdf2.GetBytes(32));
+            }
+            if (PasswordBox.Text.Length == 0 || hash != parser.GetSetting("Password", "hash"))
             {
                 PasswordBox.Clear();
                 MessageBox.Show(parser.GetSetting("PassWrong", "text"), parser.GetSetting("MessageWord3", "text"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

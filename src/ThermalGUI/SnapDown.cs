@@ -118,6 +118,8 @@ namespace ThermalGUI
             catch (Exception e)
             {
                 MessageBox.Show(e.ToString());
+                if (!IsDisposed)
+                    this.Invoke((MethodInvoker)(() => EnableControls(true)));
             }
             finally
             {
@@ -150,21 +152,21 @@ namespace ThermalGUI
         {
             if (fileName != "" && snapshotBox.Image != null)
             {
-                FileStream fstream = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite);
-                switch (filterIndex)
+                using (FileStream fstream = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite))
                 {
-                    case 1:
-                        snapshotBox.Image.Save(fstream, ImageFormat.Jpeg);
-                        break;
-                    case 2:
-                        snapshotBox.Image.Save(fstream, ImageFormat.Bmp);
-                        break;
-                    case 3:
-                        snapshotBox.Image.Save(fstream, ImageFormat.Gif);
-                        break;
+                    switch (filterIndex)
+                    {
+                        case 1:
+                            snapshotBox.Image.Save(fstream, ImageFormat.Jpeg);
+                            break;
+                        case 2:
+                            snapshotBox.Image.Save(fstream, ImageFormat.Bmp);
+                            break;
+                        case 3:
+                            snapshotBox.Image.Save(fstream, ImageFormat.Gif);
+                            break;
+                    }
                 }
-
-                fstream.Close();
             }
         }
 
@@ -187,6 +189,11 @@ namespace ThermalGUI
             if (s.DataBytes != null)
             {
                 EnableControls(true);
+            }
+            else
+            {
+                snapshotNum.Enabled = true;
+                deleteSnap.Enabled = true;
             }
         }
 

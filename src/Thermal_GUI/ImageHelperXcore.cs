@@ -32,6 +32,7 @@ namespace ThermalGUI
                 }
 
                 image.Save(tempImg, ImageFormat.Bmp);
+                image.Dispose();
                 memorySream = tempImg;
 
                 //Пишем в файл.
@@ -43,6 +44,7 @@ namespace ThermalGUI
             catch (Exception e)
             {
                 MessageBox.Show(e.ToString());
+                throw;
             }
 
             return memorySream;

@@ -144,7 +144,7 @@ namespace ThermalGUI
                 while (serial.DataBytes == null)
                 {
                     this.Invoke((MethodInvoker)(() => downloadProgress.Value = serial.Counter));
-                    evdebexGui.SaveStat.Text = serial.Counter.ToString();
+                    this.Invoke((MethodInvoker)(() => evdebexGui.SaveStat.Text = serial.Counter.ToString()));
                 }
 
                 byte[] data = serial.DataBytes;
@@ -163,7 +163,11 @@ namespace ThermalGUI
             }
             catch (Exception e)
             {
+                serial.LongCommands = false;
+                serial.PortWrite(backToLifeVideo);
                 MessageBox.Show(e.ToString());
+                if (!IsDisposed)
+                    this.Invoke((MethodInvoker)(() => EnableControls(true)));
             }
         }
 
@@ -271,6 +275,11 @@ namespace ThermalGUI
             if (serial.DataBytes != null)
             {
                 EnableControls(true);
+            }
+            else
+            {
+                snapshotNum.Enabled = true;
+                deleteSnap.Enabled = true;
             }
         }
 

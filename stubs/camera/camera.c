@@ -5,9 +5,12 @@
  * state: module type, shutter, zoom, palette, reticle, NUC mode and interval, image position and flips,
  * module name, clock, factory set, snapshots, bad pixels and cursor, firmware text, device ID, voltage.
  *
- * Usage: camera [-m MODULE] [-l LINK] [--no-shutter] [--crc-fault]   (MODULE 41, LINK /dev/ttyUSB0 by default)
+ * Usage: camera [-m MODULE] [-l LINK] [--no-shutter] [--crc-fault] [--short-snapshot] [--flash-fault] [--mute CMD]
+ * (MODULE 41, LINK /dev/ttyUSB0 by default)
  * --no-shutter: a module without a shutter; --crc-fault: the module's check of uploaded firmware packets fails,
- * so programStatus answers 1 (CRC fail). SIGTERM or SIGINT removes LINK and ends it.
+ * so programStatus answers 1 (CRC fail); --short-snapshot: a snapshot download stops after half of its bytes;
+ * --flash-fault: the first flashing packet (A8 13 02) is answered with a wrong XOR; --mute CMD: requests whose
+ * command byte (index 2) is CMD, in hex, get no reply. SIGTERM or SIGINT removes LINK and ends it.
  *
  * Requests are [lead, total length, command, ...] with lead E6, A8 or A9; any other byte is skipped.
  * Replies: E6 -> [E6, len, cmd, data..., xor]; A8 -> [A8, len, cmd, sub, data..., xor];
@@ -59,7 +62,7 @@ struct settings
 static const struct settings defaults = { 1, 0, 1, 0, 0, 0, 1, 10, 0, 0, 0, 0, "" };
 
 static struct settings cur, factory;
-static int module = 41, shutter = 1, crc_fault = 0;
+static int module = 41, shutter = 1, crc_fault = 0, short_snapshot = 0, flash_fault = 0, mute = -1;
 static int snaps[MAX_SNAPS], nsnaps, snap_cur = 1;
 static uint32_t bad[MAX_BAD];
 static int nbad;
@@ -167,7 +170,7 @@ static void send_snapshot(int n)
         pos += (size_t)count + 5;
     }
     printf("# snapshot download %d\n", n);
-    write_all(frame, pos);
+    write_all(frame, short_snapshot ? pos / 2 : pos);
 }
 
 static void delete_snapshot(int n)
@@ -363,6 +366,12 @@ static void handle_a8(const uint8_t *b, int len)
             printf("# flash erase size %u addr %u\n", (unsigned)(b[4] << 24 | b[5] << 16 | b[6] << 8 | b[7]),
                 (unsigned)(b[8] << 24 | b[9] << 16 | b[10] << 8 | b[11]));
         }
+        else if (flash_fault)
+        {
+            flash_fault = 0;
+            c = (uint8_t)~c;
+            printf("# flash packet wrong checksum\n");
+        }
         else
             printf("# flash packet %d ok\n", ++flash_packets);
         write_all(&c, 1);
@@ -475,9 +484,16 @@ int main(int argc, char **argv)
             shutter = 0;
         else if (!strcmp(argv[i], "--crc-fault"))
             crc_fault = 1;
+        else if (!strcmp(argv[i], "--short-snapshot"))
+            short_snapshot = 1;
+        else if (!strcmp(argv[i], "--flash-fault"))
+            flash_fault = 1;
+        else if (!strcmp(argv[i], "--mute") && i + 1 < argc)
+            mute = (int)strtol(argv[++i], NULL, 16);
         else
         {
-            fprintf(stderr, "usage: camera [-m MODULE] [-l LINK] [--no-shutter] [--crc-fault]\n");
+            fprintf(stderr, "usage: camera [-m MODULE] [-l LINK] [--no-shutter] [--crc-fault] [--short-snapshot]"
+                " [--flash-fault] [--mute CMD]\n");
             return 2;
         }
     }
@@ -566,7 +582,9 @@ int main(int argc, char **argv)
                 for (int i = 0; i < len; i++)
                     printf(" %02X", buf[i]);
                 printf("\n");
-                if (buf[0] == 0xE6)
+                if (buf[2] == mute)
+                    printf("# muted\n");
+                else if (buf[0] == 0xE6)
                     handle_e6(buf, len);
                 else if (buf[0] == 0xA8)
                     handle_a8(buf, len);

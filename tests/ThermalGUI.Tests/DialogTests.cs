@@ -57,6 +57,7 @@ namespace ThermalGUI.Tests
                 Assert.True(gui.Form.timer1.Enabled);
                 Assert.DoesNotContain(gui.OpenForms(), f => f is SystemInfo);
             }
+            Assert.DoesNotContain("service", System.IO.File.ReadAllText("Resources/start.ini"));
         }
 
         [Fact]

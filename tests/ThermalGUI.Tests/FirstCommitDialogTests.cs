@@ -34,6 +34,11 @@ namespace ThermalGUI.Tests
                 var nuc = gui.Open<NUC_Settings>();
                 Gui.Until(() => Gui.Control<TextBox>(nuc, "Time_interval").Text == "10");
                 Assert.True(Gui.Control<RadioButton>(nuc, "NUC_ON").Checked);
+                gui.Press(nuc, "GET");
+
+                gui.Do(() => Gui.Control<TextBox>(nuc, "Time_interval").Text = "300");
+                gui.Post(() => Gui.Control<Button>(nuc, "SET").PerformClick());
+                Assert.Contains("0 to 255", gui.CloseMessageBox());
 
                 int mark = camera.Mark;
                 gui.Do(() => Gui.Control<TextBox>(nuc, "Time_interval").Text = "30");
@@ -120,6 +125,11 @@ namespace ThermalGUI.Tests
                     camera.WaitFor("# bad pixel add offset " + (y * row + x + 1), mark);
                     camera.WaitFor("# bad pixel del offset " + (y * row + x + 1), mark);
                 }
+                int offset = y * row + x + 2;
+                gui.Press(bpr, "RightSlow");
+                camera.WaitFor("# cursor offset " + offset, mark);
+                var frame = cmdUtil.CheckSum(cmdUtil.Concat(cmdUtil.setCursorBPR, new byte[] { 0, (byte)offset, (byte)(offset >> 8), (byte)(offset >> 16) }));
+                Assert.Contains("> " + BitConverter.ToString(frame).Replace('-', ' '), camera.Lines(mark));
                 gui.Post(() => Gui.Control<Button>(bpr, "Save").PerformClick());
                 gui.CloseMessageBox();
                 camera.WaitFor("# bad pixels saved", mark);
@@ -148,6 +158,24 @@ namespace ThermalGUI.Tests
             }
         }
 
+        [Fact]
+        public void ErcPortReadKeepsAReplyUntilItsTwelveBytesAreIn()
+        {
+            using (var camera = new Camera(41))
+            using (var port = new System.IO.Ports.SerialPort("/dev/ttyUSB0", 57600))
+            {
+                port.Open();
+                var serial = new SerialCom(port);
+                byte[] request = cmdUtil.CheckSumD(cmdUtil.checkDeviceType);
+                port.Write(request, 0, request.Length);
+                Gui.Until(() => port.BytesToRead == 6);
+                Assert.Null(serial.PortRead());
+                port.Write(request, 0, request.Length);
+                Gui.Until(() => port.BytesToRead == 12);
+                Assert.Equal("E6-06-1E-00-29-D7-E6-06-1E-00-29-D7", serial.PortRead());
+            }
+        }
+
         private static string ReticleFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "thermalgui-reticles");
@@ -159,14 +187,16 @@ namespace ThermalGUI.Tests
             return folder;
         }
 
-        [Fact]
-        public void XCoreReticleBitmapsReachTheCameraAsFlashPackets()
+        [Theory]
+        [InlineData("")]
+        [InlineData("--flash-fault")]
+        public void XCoreReticleBitmapsReachTheCameraAsFlashPackets(string fault)
         {
             string folder = ReticleFolder();
             var files = new Dictionary<string, int>();
             foreach (var name in new[] { "[1]cross.bmp", "[2]dot.bmp" })
             {
-                using (var bitmap = new Bitmap(40, 30))
+                using (var bitmap = new Bitmap(64, 48))
                 {
                     using (var g = Graphics.FromImage(bitmap))
                     {
@@ -179,7 +209,7 @@ namespace ThermalGUI.Tests
                 files.Add(Path.Combine(folder, name), 0x00A00000 + 0x8000 * (id - 1));
             }
 
-            using (var camera = new Camera(41))
+            using (var camera = new Camera(41, fault))
             using (var gui = new Gui())
             {
                 gui.ClickWithPassword("programmingToolStripMenuItem");
@@ -189,12 +219,14 @@ namespace ThermalGUI.Tests
                 gui.Post(() => Gui.Control<Button>(programming, "Program").PerformClick());
                 var list = Gui.Control<ListBox>(programming, "listBox1");
                 Gui.Until(() => list.Items.Cast<object>().Count(i => i.ToString().StartsWith("Ready!")) == 2, 60000);
-                Assert.DoesNotContain(list.Items.Cast<object>(), i => i.ToString().StartsWith("Checksum Error!"));
+                Assert.Equal(fault == "" ? 0 : 1, list.Items.Cast<object>().Count(i => i.ToString().StartsWith("Checksum Error!")));
                 camera.WaitFor("# reticle upload type 1 name cross", mark);
 
                 var packets = camera.Lines(mark).Where(l => l.StartsWith("> A8 ") && l.Split(' ')[3] == "13" && l.Split(' ')[4] == "02").ToList();
                 var expected = XCore.XCoreReticleProgramming.GenerateBin(files.Keys.First(), 1)
                     .Concat(XCore.XCoreReticleProgramming.GenerateBin(files.Keys.Last(), 2)).ToArray();
+                Assert.Equal(fault == "" ? 4 : 5, packets.Count);
+                packets = packets.Where((l, i) => i == 0 || l != packets[i - 1]).ToList();
                 var sent = packets.SelectMany(l => l.Split(' ').Skip(5).Select(h => Convert.ToByte(h, 16))).ToArray();
                 Assert.Equal(expected, sent);
             }
@@ -216,7 +248,7 @@ namespace ThermalGUI.Tests
                 {
                     typeof(Programming).GetField("folderName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(programming, folder);
                     var text = Gui.Control<TextBox>(programming, "textBox1");
-                    text.Text = "a.bin";
+                    text.Text = "a.bin\r\n";
                     text.SelectAll();
                 });
                 int mark = camera.Mark;

@@ -95,6 +95,7 @@ namespace ThermalGUI.Tests
                     Check(gui, palette.Split(':')[0]);
                     camera.WaitFor("# palette " + palette.Split(':')[1], mark);
                 }
+                camera.WaitFor("# polarity black", 0);
             }
         }
 
@@ -125,10 +126,12 @@ namespace ThermalGUI.Tests
             }
         }
 
-        [Fact]
-        public void SaveCurrentSettingsSavesInMaintenanceMode()
+        [Theory]
+        [InlineData(5)]
+        [InlineData(3)]
+        public void SaveCurrentSettingsSavesInMaintenanceMode(int module)
         {
-            using (var camera = new Camera(5))
+            using (var camera = new Camera(module))
             using (var gui = new Gui())
             {
                 Assert.True(Gui.Field<ToolStripMenuItem>(gui.Form, "toolStripMenuItem6").Available);
@@ -140,6 +143,28 @@ namespace ThermalGUI.Tests
                 Assert.True(maintenance >= 0);
                 Assert.True(frames.IndexOf("> A9 05 18 00 3A") > maintenance);
                 Assert.True(frames.IndexOf("> A9 05 4F 00 03") > frames.IndexOf("> A9 05 18 00 3A"));
+            }
+        }
+
+        [Theory]
+        [InlineData(41, "1D")]
+        [InlineData(7, "53")]
+        public void ConnectionDialogConnectsWhenTheCameraLeavesAStatusReadUnanswered(int module, string command)
+        {
+            using (var camera = new Camera(module, "--mute " + command))
+            using (var gui = new Gui())
+            {
+                gui.Click("connectionToolStripMenuItem");
+                var ports = gui.Open<SerialPorts>();
+                int mark = camera.Mark;
+                gui.Do(() =>
+                {
+                    ports.comboBox1.SelectedItem = "/dev/ttyUSB0";
+                    Gui.Control<Button>(ports, "OKButton").PerformClick();
+                });
+                Assert.DoesNotContain(ports, gui.OpenForms());
+                Assert.Contains("# muted", camera.Lines(mark));
+                Assert.Equal("Device type: " + module, Gui.Field<ToolStripStatusLabel>(gui.Form, "DeviceTypeToolStrip").Text);
             }
         }
 

@@ -10,6 +10,7 @@ namespace ThermalGUI.Tests
         {
             Assert.Equal(new byte[] { 0xE6, 0x05, 0x1E, 0x00, 0xFD }, cmdUtil.CheckSumD(cmdUtil.checkDeviceType));
             Assert.Equal(16, cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setModuleName, new byte[11]))[1]);
+            Assert.Equal(new byte[] { 0xE6, 0x05, 0x2C, 0x01, 0xCE }, cmdUtil.CheckSumD(new byte[] { 0xE6, 0x00, 0x2C, 0x01 }));
         }
 
         [Fact]

@@ -100,6 +100,59 @@ namespace ThermalGUI.Tests
             }
         }
 
+        [Fact]
+        public void SnapDownStaysUsableWhenTheCameraFailsASnapshot()
+        {
+            using (var camera = new Camera(25, "--mute 86"))
+            using (var gui = new Gui())
+            {
+                gui.Click("toolStripMenuItem4");
+                var snap = gui.Open<SnapDown>();
+                var list = Gui.Control<ComboBox>(snap, "snapshotNum");
+                Gui.Until(() => list.Items.Count == 3);
+                gui.Do(() => list.SelectedIndex = 1);
+                gui.Call(snap, "SnapshotNum_SelectionChangeCommitted", list, EventArgs.Empty);
+                Assert.True(list.Enabled && Gui.Control<Button>(snap, "deleteSnap").Enabled);
+                Assert.False(Gui.Control<Button>(snap, "downloadSnap").Enabled);
+            }
+            using (var camera = new Camera(25, "--short-snapshot"))
+            using (var gui = new Gui())
+            {
+                gui.Click("toolStripMenuItem4");
+                var snap = gui.Open<SnapDown>();
+                var list = Gui.Control<ComboBox>(snap, "snapshotNum");
+                Gui.Until(() => list.Items.Count == 3);
+                gui.Do(() => list.SelectedIndex = 0);
+                gui.Call(snap, "SnapshotNum_SelectionChangeCommitted", list, EventArgs.Empty);
+                gui.Press(snap, "downloadSnap");
+                gui.CloseMessageBox(60000);
+                gui.CloseMessageBox();
+                Gui.Until(() => Gui.Control<Button>(snap, "downloadSnap").Enabled);
+                Assert.False(Gui.Field<SerialCom>(gui.Form, "s").LongCommands);
+            }
+        }
+
+        [Fact]
+        public void XCoreSnapshotCutShortIsReportedAndTheCameraGoesBackToLiveVideo()
+        {
+            using (var camera = new Camera(41, "--short-snapshot"))
+            using (var gui = new Gui())
+            {
+                gui.Click("toolStripMenuItem4");
+                var snap = gui.Open<XCoreImage>();
+                var list = Gui.Control<ComboBox>(snap, "snapshotNum");
+                Gui.Until(() => list.Items.Count == 3);
+                gui.Do(() => list.SelectedIndex = 0);
+                gui.Call(snap, "SnapshotNum_SelectionChangeCommitted", list, EventArgs.Empty);
+                int mark = camera.Mark;
+                gui.Press(snap, "downloadSnap");
+                gui.CloseMessageBox(60000);
+                camera.WaitFor("# live video", mark);
+                Gui.Until(() => Gui.Control<Button>(snap, "downloadSnap").Enabled);
+                Assert.False(Gui.Field<SerialCom>(gui.Form, "s").LongCommands);
+            }
+        }
+
         private static string ImageFormatGuid(string name)
         {
             return ((System.Drawing.Imaging.ImageFormat)typeof(System.Drawing.Imaging.ImageFormat).GetProperty(name).GetValue(null)).Guid.ToString();

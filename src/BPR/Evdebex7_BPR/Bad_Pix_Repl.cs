@@ -146,7 +146,7 @@ namespace ThermalGUI
             byteY = (byte)((Convert.ToInt32(value) & 0xFF0000) >> 16);
             byteXY = (byte)((Convert.ToInt32(value) & 0xFF00) >> 8);
             byteX = (byte)(Convert.ToInt32(value) & 0xFF);
-            byte[] arr = new byte[] { byte3, byteX, byteXY, byteY };
+            byte[] arr = new byte[] { 0, byteX, byteXY, byteY };
             s.PortWrite(cmdUtil.maintenance);
             System.Threading.Thread.Sleep(250);
             s.PortWrite(cmdUtil.CheckSum(cmdUtil.Concat(cmdUtil.setCursorBPR, arr)));

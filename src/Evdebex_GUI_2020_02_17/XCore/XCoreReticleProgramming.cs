@@ -34,7 +34,7 @@ namespace ThermalGUI.XCore
         public static Queue<byte[]> ExtractFileToQueue(string fileName, int buffSize)
         {
             var ch = new Queue<byte[]>();
-            using (FileStream fs = new FileStream(fileName, FileMode.Open))
+            using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             {
                 while (true)
                 {
@@ -184,10 +184,10 @@ namespace ThermalGUI.XCore
                 _listOfBytes.AddRange(BitConverter.GetBytes(w));
                 _listOfBytes.AddRange(BitConverter.GetBytes(h));
 
-                for (int i = 0; i <= bit.Length - 8; i += 8)
+                for (int i = 0; i < bit.Length; i += 8)
                 {
                     bool[] _bitByByte = new bool[8];
-                    Array.Copy(bit, i, _bitByByte, 0, 8);
+                    Array.Copy(bit, i, _bitByByte, 0, Math.Min(8, bit.Length - i));
                     System.Collections.BitArray b = new System.Collections.BitArray(_bitByByte);
                     byte[] _bitByByteResult = new byte[1];
                     b.CopyTo(_bitByByteResult, 0);
@@ -231,7 +231,7 @@ namespace ThermalGUI.XCore
                 }
             }
 
-
+            b.Dispose();
             return resultPixels.ToArray();
         }
         private static byte IndexCOlor(double pixelColor)

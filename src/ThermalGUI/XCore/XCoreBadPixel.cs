@@ -403,6 +403,8 @@ namespace ThermalGUI.XCore
         {
             Byte[] cmd = cmdUtil.CheckSumD(cmdUtil.Concat(cmdERC2.SetBadPixelsNumber, new byte[2]));
             serialPort.PortWrite(cmd);
+            badPixelsCounter = 0;
+            BPCountTbx.Text = badPixelsCounter.ToString();
         }
 
         private void NUCbtn_Click(object sender, EventArgs e)

@@ -38,6 +38,7 @@ public partial class SerialCom
                     Debug.WriteLine(String.Format("Counter: {0}", cnt));
                     Counter = cnt;
                     Thread.Sleep(250); //Ждем 250 мс, чтобы получить порцию данных.
+                    if (s.BytesToRead == cnt) break; //За 250 мс ничего не пришло: ответ короче ожидаемого.
                 }
                 readBuffer.Append(s.ReadExisting());
             }
@@ -48,8 +49,10 @@ public partial class SerialCom
                 byte[] bytes = s.Encoding.GetBytes(readBuffer.ToString());
                 if ((bytes[0] == 0xA8 || bytes[0] == 0xE6) && bytes.Length > 1)
                 {
-                    while (readBuffer.Length < bytes[1])
+                    int TimeMsLock = 50;
+                    while (readBuffer.Length < bytes[1] && TimeMsLock-- > 0)
                     {
+                        Thread.Sleep(1);
                         readBuffer.Append(s.ReadExisting());
                     }
                 }

@@ -182,12 +182,12 @@ namespace ThermalGUI
         {
             if (SignCross.Checked)
             {
-                s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdERC2.SetCursorColor, Convert.ToByte(3))));
+                s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdERC2.SetCursorColor, Convert.ToByte(4))));
                 Thread.Sleep(sleep);
             }
             else
             {
-                s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdERC2.SetCursorColor, Convert.ToByte(4))));
+                s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdERC2.SetCursorColor, Convert.ToByte(3))));
                 Thread.Sleep(sleep);
             }
         }

@@ -27,6 +27,7 @@ public partial class SerialCom
         try
         {
             serialPort1.BaudRate = baud;
+            serialPort1.DataBits = dataBits;
             serialPort1.PortName = prt;
         }
         catch
@@ -60,6 +61,10 @@ public partial class SerialCom
         if (serialPort1.IsOpen)
         {
             byte[] dnBuf = new byte[12];
+            if (serialPort1.BytesToRead < 12)
+            {
+                return null;
+            }
             if (serialPort1.BytesToRead == 12)
             {
                 isReadByte = true;
@@ -91,7 +96,7 @@ public class SerialPorts
         {
             if (key != null)
             {
-                serialPorts = key.GetValueNames().ToList();
+                serialPorts = key.GetValueNames().Select(name => (string)key.GetValue(name)).ToList();
             }
         }
     }

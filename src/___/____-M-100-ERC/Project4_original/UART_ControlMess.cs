@@ -160,6 +160,7 @@ namespace ThermalGUI
             Buffer.BlockCopy(b, 0, bytesCRC, 0, b.Length);
             Buffer.BlockCopy(fBytes, 0, bytesCRC, b.Length, fBytes.Length);
             bytesCRC[1] = (byte)bytesCRC.Length;
+            bytesCRC[b.Length] ^= (byte)(b[1] ^ bytesCRC[1]);
             return bytesCRC;
         }
 

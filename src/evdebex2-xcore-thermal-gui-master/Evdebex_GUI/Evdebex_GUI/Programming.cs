@@ -98,6 +98,7 @@ namespace ThermalGUI
                 var info = new DirectoryInfo(Path.GetDirectoryName(dialog.FileName));
                 FileInfo[] fileInfo = info.GetFiles("*.bin");
                 folderName = info.FullName;
+                textBox1.Clear();
                 foreach (var file in fileInfo)
                 {
                     textBox1.Text += file.Name + Environment.NewLine;
@@ -116,7 +117,7 @@ namespace ThermalGUI
 
         private void programmingProc(string file)
         {
-            using (FileStream file1 = new FileStream(file, System.IO.FileMode.Open))
+            using (FileStream file1 = new FileStream(file, System.IO.FileMode.Open, FileAccess.Read))
             {
                 byte[] recived = new byte[0];
                 int fileLen = (int)file1.Length;
@@ -266,9 +267,10 @@ namespace ThermalGUI
                 s.PortWrite(cmdUtil.programStatus);
                 Thread.Sleep(1000);
                 var burn = s.DataBytes;
-                if (burn.Length == 0)
+                if (burn == null || burn.Length == 0)
                 {
                     s.PortWrite(cmdUtil.programStatus);
+                    Thread.Sleep(1000);
                     burn = s.DataBytes;
                 }
                 return burn[burn.Length - 2];
@@ -315,7 +317,7 @@ namespace ThermalGUI
 
         private void Program_Click(object sender, EventArgs e)
         {
-            if (evdebexGui.module == 39 || evdebexGui.module == 40 || evdebexGui.module == 41)
+            if (evdebexGui.module == 38 || evdebexGui.module == 39 || evdebexGui.module == 40 || evdebexGui.module == 41)
             {
                 Cursor = Cursors.WaitCursor;
                 ReticleNamesLoad();
@@ -339,7 +341,7 @@ namespace ThermalGUI
                         var file = XCoreReticleProgramming.GenerateBin(reticleFile.Key, id);
 
                         var queue = XCoreReticleProgramming.ExtractFileToQueue(file, DATA_PACKET);
-                       int count =(int)(100d/ queue.Count);
+                       int count = queue.Count;
                         var cmd = XCoreReticleProgramming.ErraceFlashCommand(file.Length, reticleFile.Value);
 
                         System.Diagnostics.Debug.WriteLine($"file count {file.Length}");
@@ -350,7 +352,7 @@ namespace ThermalGUI
                         {
 
                             dump = s.DataBytes;
-                            if (!(dump.Length > 0 && dump[0] == checksum))
+                            if (!(dump != null && dump.Length > 0 && dump[0] == checksum))
                             {
                                 Invoke(new Action(() =>
                                 {
@@ -358,16 +360,18 @@ namespace ThermalGUI
                                     listBox1.Items.Add("Checksum Error!" + Environment.NewLine);
 
                                 }));
+                                s.PortWrite(cmd);
+                                s.WaitForBytes(500);
                             }
                             else
                             {
                                 dump = null;
                                 var f = queue.Dequeue();
-                                var flashCommand = CreateFlashingCommand(f);
+                                cmd = CreateFlashingCommand(f);
                                 checksum = CheckSumd(f);
-                                s.PortWrite(flashCommand);
+                                s.PortWrite(cmd);
                                 s.WaitForBytes(500);
-                                Invoke(new Action(() => progressBar1.Value += (int)count));
+                                Invoke(new Action(() => progressBar1.Value = 100 - 100 * queue.Count / count));
                             }
                         }
                         Invoke(new Action(() => progressBar1.Value = 100));
@@ -422,7 +426,7 @@ namespace ThermalGUI
                 steps = 1;
             }
             int i = 0;
-            using (FileStream stream = new FileStream(file, FileMode.Open))
+            using (FileStream stream = new FileStream(file, FileMode.Open, FileAccess.Read))
             {
                 byte length = 0;
                 while (true)
@@ -468,7 +472,7 @@ namespace ThermalGUI
                 if (myvar[i] == '\n' || (i + 1 == myvar.Length))
                 {
 
-                    if ((i + 1) == myvar.Length)
+                    if ((i + 1) == myvar.Length && myvar[i] != '\n')
                     {
                         enter = i;
                         files = myvar.Substring(start, (enter - start + 1));
@@ -488,6 +492,7 @@ namespace ThermalGUI
                     Thread.Sleep(1000);
                 }
             }
+            int index = 0;
             foreach (byte b in statusProgrammSuccess)
             {
                 List<string> strings = new List<string>();
@@ -495,22 +500,24 @@ namespace ThermalGUI
                 switch (b)
                 {
                     case 0x00:
-                        message += statusProgrammSuccess.IndexOf(b) + ": Programming Succeeded!\n";
+                        message += index + ": Programming Succeeded!\n";
                         break;
                     case 0x01:
-                        message += statusProgrammSuccess.IndexOf(b) + ": CRC fail!\n";
+                        message += index + ": CRC fail!\n";
                         break;
                     case 0x02:
-                        message += statusProgrammSuccess.IndexOf(b) + ": No free space!\n";
+                        message += index + ": No free space!\n";
                         break;
                     case 0x03:
-                        message += statusProgrammSuccess.IndexOf(b) + ": Flash Device Failed!\n";
+                        message += index + ": Flash Device Failed!\n";
                         break;
                     default:
                         break;
                 }
                 MessageBox.Show(message);
+                index++;
             }
+            statusProgrammSuccess.Clear();
 
             MessageBox.Show("Please, restart device and make step 3!", "Status", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
 
