@@ -218,8 +218,19 @@ namespace ThermalGUI.Tests
                 int mark = camera.Mark;
                 gui.Post(() => Gui.Control<Button>(programming, "Program").PerformClick());
                 var list = Gui.Control<ListBox>(programming, "listBox1");
-                Gui.Until(() => list.Items.Cast<object>().Count(i => i.ToString().StartsWith("Ready!")) == 2, 60000);
-                Assert.Equal(fault == "" ? 0 : 1, list.Items.Cast<object>().Count(i => i.ToString().StartsWith("Checksum Error!")));
+                Func<string, int> count = text =>
+                {
+                    try
+                    {
+                        return list.Items.Cast<object>().Count(i => i.ToString().StartsWith(text));
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        return -1; // the upload added an item meanwhile
+                    }
+                };
+                Gui.Until(() => count("Ready!") == 2, 60000);
+                Assert.Equal(fault == "" ? 0 : 1, count("Checksum Error!"));
                 camera.WaitFor("# reticle upload type 1 name cross", mark);
 
                 var packets = camera.Lines(mark).Where(l => l.StartsWith("> A8 ") && l.Split(' ')[3] == "13" && l.Split(' ')[4] == "02").ToList();
