@@ -21,11 +21,27 @@ namespace ThermalGUI.Tests
             }
         }
 
-        private static void Download(Gui gui, Form form, int n)
+        /// <summary>Opens the snapshot dialog of the module, waits for the camera's three snapshots and picks snapshot n.</summary>
+        private static T OpenAndSelect<T>(Gui gui, int n) where T : Form
+        {
+            gui.Click("toolStripMenuItem4");
+            var form = gui.Open<T>();
+            var list = Gui.Control<ComboBox>(form, "snapshotNum");
+            Gui.Until(() => list.Items.Count == 3);
+            Select(gui, form, n);
+            return form;
+        }
+
+        private static void Select(Gui gui, Form form, int n)
         {
             var list = Gui.Control<ComboBox>(form, "snapshotNum");
             gui.Do(() => list.SelectedIndex = n - 1);
             gui.Call(form, "SnapshotNum_SelectionChangeCommitted", list, EventArgs.Empty);
+        }
+
+        private static void Download(Gui gui, Form form, int n)
+        {
+            Select(gui, form, n);
             gui.Press(form, "downloadSnap");
             Gui.Until(() => Gui.Control<PictureBox>(form, "snapshotBox").Image != null, 60000);
         }
@@ -106,24 +122,14 @@ namespace ThermalGUI.Tests
             using (var camera = new Camera(25, "--mute 86"))
             using (var gui = new Gui())
             {
-                gui.Click("toolStripMenuItem4");
-                var snap = gui.Open<SnapDown>();
-                var list = Gui.Control<ComboBox>(snap, "snapshotNum");
-                Gui.Until(() => list.Items.Count == 3);
-                gui.Do(() => list.SelectedIndex = 1);
-                gui.Call(snap, "SnapshotNum_SelectionChangeCommitted", list, EventArgs.Empty);
-                Assert.True(list.Enabled && Gui.Control<Button>(snap, "deleteSnap").Enabled);
+                var snap = OpenAndSelect<SnapDown>(gui, 2);
+                Assert.True(Gui.Control<ComboBox>(snap, "snapshotNum").Enabled && Gui.Control<Button>(snap, "deleteSnap").Enabled);
                 Assert.False(Gui.Control<Button>(snap, "downloadSnap").Enabled);
             }
             using (var camera = new Camera(25, "--short-snapshot"))
             using (var gui = new Gui())
             {
-                gui.Click("toolStripMenuItem4");
-                var snap = gui.Open<SnapDown>();
-                var list = Gui.Control<ComboBox>(snap, "snapshotNum");
-                Gui.Until(() => list.Items.Count == 3);
-                gui.Do(() => list.SelectedIndex = 0);
-                gui.Call(snap, "SnapshotNum_SelectionChangeCommitted", list, EventArgs.Empty);
+                var snap = OpenAndSelect<SnapDown>(gui, 1);
                 gui.Press(snap, "downloadSnap");
                 gui.CloseMessageBox(60000);
                 gui.CloseMessageBox();
@@ -138,12 +144,7 @@ namespace ThermalGUI.Tests
             using (var camera = new Camera(41, "--short-snapshot"))
             using (var gui = new Gui())
             {
-                gui.Click("toolStripMenuItem4");
-                var snap = gui.Open<XCoreImage>();
-                var list = Gui.Control<ComboBox>(snap, "snapshotNum");
-                Gui.Until(() => list.Items.Count == 3);
-                gui.Do(() => list.SelectedIndex = 0);
-                gui.Call(snap, "SnapshotNum_SelectionChangeCommitted", list, EventArgs.Empty);
+                var snap = OpenAndSelect<XCoreImage>(gui, 1);
                 int mark = camera.Mark;
                 gui.Press(snap, "downloadSnap");
                 gui.CloseMessageBox(60000);
