@@ -105,12 +105,12 @@ namespace ThermalGUI
             } 
             });
         }
-        public void Reicle_1_CheckedChanged(object sender, EventArgs e)
+        public void Reticle_1_CheckedChanged(object sender, EventArgs e)
         {
-            if (Reicle_1.Checked)
+            if (Reticle_1.Checked)
             {
                 if (drCskip) { return; }
-                byte[] toWrite = cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setReticleNumber, (byte)(0x0)));
+                byte[] toWrite = cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setReticleNumber, 0x0));
                 Task.Factory.StartNew(() =>
                         s.PortWrite(toWrite)
                 );
@@ -123,7 +123,7 @@ namespace ThermalGUI
             {
                 if (drCskip) { return; }
                 Task.Factory.StartNew(() =>
-                        s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setReticleNumber, (byte)(0x1))))
+                        s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setReticleNumber, 0x1)))
                 );
             }
         }
@@ -133,7 +133,7 @@ namespace ThermalGUI
             {
                 if (drCskip) { return; }
                 Task.Factory.StartNew(() =>
-                     s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setReticleNumber, (byte)(0x2))))
+                     s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setReticleNumber, 0x2)))
                 );
             }
         }
@@ -143,7 +143,7 @@ namespace ThermalGUI
             {
                 if (drCskip) { return; }
                 Task.Factory.StartNew(() =>
-                     s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setReticleNumber, (byte)(0x3))))
+                     s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setReticleNumber, 0x3)))
                 );
             }
         }
@@ -153,7 +153,7 @@ namespace ThermalGUI
             {
                 if (drCskip) { return; }
                 Task.Factory.StartNew(() =>
-                     s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setReticleNumber, (byte)(0xFF))))
+                     s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setReticleNumber, 0xFF)))
                 );
             }
         }
@@ -417,7 +417,7 @@ namespace ThermalGUI
                 if (WhiteHot.Checked)
                 {
                     if (drCskip) { return; }
-                    s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setPalete, (byte)(0x0))));
+                    s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setPalete, 0x0)));
                     s.PortWrite(cmdUtil.CheckSumD(cmdUtil.setWhiteHot));
                 }
             });
@@ -430,7 +430,7 @@ namespace ThermalGUI
                 if (BlackHot.Checked)
                 {
                     if (drCskip) { return; }
-                    s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setPalete, (byte)(0x1))));
+                    s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setPalete, 0x1)));
                     s.PortWrite(cmdUtil.CheckSumD(cmdUtil.setBlackHot));
                 }
             });
@@ -442,7 +442,7 @@ namespace ThermalGUI
                 if (RedHotRadioButton.Checked)
                 {
                     if (drCskip) { return; }
-                    s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setPalete, (byte)(0x5))));
+                    s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setPalete, 0x5)));
                     s.PortWrite(cmdUtil.CheckSumD(cmdUtil.setRedHot));
                 }
             });
@@ -456,7 +456,7 @@ namespace ThermalGUI
             {
                 if (!drCskip)
                 {
-                    s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setPalete, (byte)(0x2))));
+                    s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setPalete, 0x2)));
                 }
             }
             });
@@ -470,7 +470,7 @@ namespace ThermalGUI
             {
                 if (!drCskip)
                 {
-                    s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setPalete, (byte)(0x4))));
+                    s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setPalete, 0x4)));
                 }
             }
             });
@@ -484,7 +484,7 @@ namespace ThermalGUI
                 {
                     if (!drCskip)
                     {
-                        s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setPalete, (byte)(0x3))));
+                        s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdUtil.setPalete, 0x3)));
                     }
                 }
             });

@@ -38,8 +38,8 @@ namespace ThermalGUI
                 {
                     stsStaT.Text = parser.GetSetting("Wait", "text");
                     if (InvokeRequired)
-                        Invoke(new MethodInvoker(() => stsStaT.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon));
-                    else stsStaT.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon;
+                        Invoke(new MethodInvoker(() => stsStaT.Image = global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon));
+                    else stsStaT.Image = global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon;
                     s.Port = port;
                     try
                     {
@@ -58,7 +58,7 @@ namespace ThermalGUI
             if (!timer1.Enabled) { timer1.Enabled = true; timer1.Start(); }
         }
 
-        private void Control_iNvoke(RadioButton control)
+        private void Control_Invoke(RadioButton control)
         {
             if (InvokeRequired)
                 control.Invoke(new MethodInvoker(() =>
@@ -69,7 +69,7 @@ namespace ThermalGUI
                 control.Checked = true;
         }
 
-        private void Control_iNvoke(CheckBox control)
+        private void Control_Invoke(CheckBox control)
 
         {
             if (InvokeRequired)
@@ -95,15 +95,15 @@ namespace ThermalGUI
                     if (InvokeRequired)
                         Invoke(new MethodInvoker(() =>
                         {
-                            stsStaT.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_On;
+                            stsStaT.Image = global::ThermalGUI.Properties.Resources.Button_Turn_On;
                         }));
                     else
-                        stsStaT.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_On;
+                        stsStaT.Image = global::ThermalGUI.Properties.Resources.Button_Turn_On;
                     stsStaT.Text = s.Port + ": 57600,8,N,1";
 
-                    byte ccc = comb[comb.Length - 2];
-                    ccc |= 0x80;
-                    string bin = Convert.ToString(ccc, 2);
+                    byte status = comb[comb.Length - 2];
+                    status |= 0x80;
+                    string bin = Convert.ToString(status, 2);
                     int lenn = bin.Length;
                     drCskip = true;
                     char Zoom;
@@ -128,16 +128,16 @@ namespace ThermalGUI
                             switch (nuc)
                             {
                                 case '1':
-                                    Control_iNvoke(ZoomX2);
+                                    Control_Invoke(ZoomX2);
                                     break;
                                 case '0':
-                                    Control_iNvoke(ZoomX1);
+                                    Control_Invoke(ZoomX1);
                                     break;
                             }
 
                             break;
                         case '1':
-                            Control_iNvoke(ZoomX4);
+                            Control_Invoke(ZoomX4);
                             break;
                     }
 
@@ -157,19 +157,19 @@ namespace ThermalGUI
                         switch (comb[comb.Length - 2])
                         {
                             case 0:
-                                Control_iNvoke(Reicle_1);
+                                Control_Invoke(Reticle_1);
                                 break;
                             case 1:
-                                Control_iNvoke(Reticle_2);
+                                Control_Invoke(Reticle_2);
                                 break;
                             case 2:
-                                Control_iNvoke(Reticle_3);
+                                Control_Invoke(Reticle_3);
                                 break;
                             case 3:
-                                Control_iNvoke(Reticle_4);
+                                Control_Invoke(Reticle_4);
                                 break;
                             case 255:
-                                Control_iNvoke(Cross);
+                                Control_Invoke(Cross);
                                 break;
                         }
                     }
@@ -180,9 +180,7 @@ namespace ThermalGUI
                         comb = s.DataBytes;
                         if (comb != null && comb.Length > 2)
                         {
-                            string polarom = Convert.ToString(comb[comb.Length - 3], 2);
                             drCskip = true;
-                            int lenPoool = polarom.Length;
                         }
                     }
                     else if (module == 39 || module == 40 || module == 41) GetPolarity();
@@ -200,10 +198,10 @@ namespace ThermalGUI
                         switch (Polarity)
                         {
                             case '1':
-                                Control_iNvoke(WhiteHot);
+                                Control_Invoke(WhiteHot);
                                 break;
                             case '0':
-                                Control_iNvoke(BlackHot);
+                                Control_Invoke(BlackHot);
                                 break;
                         }
                     }
@@ -229,26 +227,26 @@ namespace ThermalGUI
                     switch (s.DataBytes[s.DataBytes.Length - 2])
                     {
                         case 0:
-                            Control_iNvoke(WhiteHot);
+                            Control_Invoke(WhiteHot);
                             break;
                         case 1:
 
-                            Control_iNvoke(BlackHot);
+                            Control_Invoke(BlackHot);
                             break;
                         case 2:
-                            Control_iNvoke(IronbowRadioButton);
+                            Control_Invoke(IronbowRadioButton);
                             break;
                         case 3:
 
-                            Control_iNvoke(RainbowRadioButton);
+                            Control_Invoke(RainbowRadioButton);
                             break;
                         case 4:
 
-                            Control_iNvoke(IsotermRadioButton);
+                            Control_Invoke(IsotermRadioButton);
                             break;
                         case 5:
 
-                            Control_iNvoke(RedHotRadioButton);
+                            Control_Invoke(RedHotRadioButton);
                             break;
                     }
                 }
@@ -274,11 +272,11 @@ namespace ThermalGUI
                             Invoke(new MethodInvoker(() => stsStaT.Text = parser.GetSetting("Wait", "text")));
                                 if (!InvokeRequired)
                                 {
-                                    stsStaT.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon;
+                                    stsStaT.Image = global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon;
                                 }
                                 else
                                 {
-                                    Invoke(new MethodInvoker(() => stsStaT.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon));
+                                    Invoke(new MethodInvoker(() => stsStaT.Image = global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon));
                                 }
                             drCskip = false;
                         }
@@ -287,11 +285,11 @@ namespace ThermalGUI
                             drCskip = true;
                             if (!InvokeRequired)
                             {
-                                stsStaT.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_On;
+                                stsStaT.Image = global::ThermalGUI.Properties.Resources.Button_Turn_On;
                             }
                             else
                             {
-                                Invoke(new MethodInvoker(() => stsStaT.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_On));
+                                Invoke(new MethodInvoker(() => stsStaT.Image = global::ThermalGUI.Properties.Resources.Button_Turn_On));
                             }
                             Invoke(new MethodInvoker(() => stsStaT.Text = s.Port + ": 57600,8,N,1"));
                             string b = Convert.ToString((comb[comb.Length - 2] | 0x80), 2);
@@ -316,11 +314,11 @@ namespace ThermalGUI
                     Invoke(new MethodInvoker(() => stsStaT.Text = parser.GetSetting("Wait", "text")));
                     if (!InvokeRequired)
                     {
-                        stsStaT.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon;
+                        stsStaT.Image = global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon;
                     }
                     else
                     {
-                        Invoke(new MethodInvoker(() => stsStaT.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon));
+                        Invoke(new MethodInvoker(() => stsStaT.Image = global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon));
                     }
                     drCskip = false;
                 }
@@ -334,15 +332,15 @@ namespace ThermalGUI
                 if (notBridged)
                 {
                     if (InvokeRequired)
-                        Invoke(new MethodInvoker(() => { BridgeToolStrip.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_On; }));
-                    else BridgeToolStrip.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_On;
+                        Invoke(new MethodInvoker(() => { BridgeToolStrip.Image = global::ThermalGUI.Properties.Resources.Button_Turn_On; }));
+                    else BridgeToolStrip.Image = global::ThermalGUI.Properties.Resources.Button_Turn_On;
                     Invoke(new MethodInvoker(() => BridgeToolStrip.Text = parser.GetSetting("NotBridged", "text"))); 
                 }
                 else
                 {
                     if (InvokeRequired)
-                        Invoke(new MethodInvoker(() => { BridgeToolStrip.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon; }));
-                    else BridgeToolStrip.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon;
+                        Invoke(new MethodInvoker(() => { BridgeToolStrip.Image = global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon; }));
+                    else BridgeToolStrip.Image = global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon;
                     Invoke(new MethodInvoker(() => BridgeToolStrip.Text = parser.GetSetting("Bridged", "text"))); 
                 }
             }
@@ -373,35 +371,35 @@ namespace ThermalGUI
                         {
                             SavingOff();
                         }
-                        else Control_iNvoke(Reicle_1);
+                        else Control_Invoke(Reticle_1);
                         break;
                     case 1:
                         if (saving)
                         {
                             SavingOff();
                         }
-                        else Control_iNvoke(Reticle_2);
+                        else Control_Invoke(Reticle_2);
                         break;
                     case 2:
                         if (saving)
                         {
                             SavingOff();
                         }
-                        else Control_iNvoke(Reticle_3);
+                        else Control_Invoke(Reticle_3);
                         break;
                     case 3:
                         if (saving)
                         {
                             SavingOff();
                         }
-                        else Control_iNvoke(Reticle_4);
+                        else Control_Invoke(Reticle_4);
                         break;
                     case 255:
                         if (saving)
                         {
                             SavingOff();
                         }
-                        else Control_iNvoke(Cross);
+                        else Control_Invoke(Cross);
                         break;
                 }
             }

@@ -52,7 +52,7 @@ namespace ThermalGUI
             this.Reticle_4 = new System.Windows.Forms.RadioButton();
             this.Reticle_3 = new System.Windows.Forms.RadioButton();
             this.Reticle_2 = new System.Windows.Forms.RadioButton();
-            this.Reicle_1 = new System.Windows.Forms.RadioButton();
+            this.Reticle_1 = new System.Windows.Forms.RadioButton();
             this.ZOOM = new System.Windows.Forms.GroupBox();
             this.ZoomX4 = new System.Windows.Forms.RadioButton();
             this.ZoomX2 = new System.Windows.Forms.RadioButton();
@@ -275,7 +275,7 @@ namespace ThermalGUI
             this.groupBox7.Controls.Add(this.Reticle_4);
             this.groupBox7.Controls.Add(this.Reticle_3);
             this.groupBox7.Controls.Add(this.Reticle_2);
-            this.groupBox7.Controls.Add(this.Reicle_1);
+            this.groupBox7.Controls.Add(this.Reticle_1);
             this.groupBox7.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.groupBox7.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.groupBox7.ForeColor = System.Drawing.Color.White;
@@ -395,19 +395,19 @@ namespace ThermalGUI
             this.Reticle_2.UseVisualStyleBackColor = true;
             this.Reticle_2.CheckedChanged += new System.EventHandler(this.Reticle_2_CheckedChanged);
             // 
-            // Reicle_1
+            // Reticle_1
             // 
-            this.Reicle_1.AutoSize = true;
-            this.Reicle_1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.Reicle_1.ForeColor = System.Drawing.Color.White;
-            this.Reicle_1.Location = new System.Drawing.Point(91, 54);
-            this.Reicle_1.Margin = new System.Windows.Forms.Padding(4);
-            this.Reicle_1.Name = "Reicle_1";
-            this.Reicle_1.Size = new System.Drawing.Size(66, 21);
-            this.Reicle_1.TabIndex = 2;
-            this.Reicle_1.Text = "Тип 1";
-            this.Reicle_1.UseVisualStyleBackColor = true;
-            this.Reicle_1.CheckedChanged += new System.EventHandler(this.Reicle_1_CheckedChanged);
+            this.Reticle_1.AutoSize = true;
+            this.Reticle_1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.Reticle_1.ForeColor = System.Drawing.Color.White;
+            this.Reticle_1.Location = new System.Drawing.Point(91, 54);
+            this.Reticle_1.Margin = new System.Windows.Forms.Padding(4);
+            this.Reticle_1.Name = "Reticle_1";
+            this.Reticle_1.Size = new System.Drawing.Size(66, 21);
+            this.Reticle_1.TabIndex = 2;
+            this.Reticle_1.Text = "Тип 1";
+            this.Reticle_1.UseVisualStyleBackColor = true;
+            this.Reticle_1.CheckedChanged += new System.EventHandler(this.Reticle_1_CheckedChanged);
             // 
             // ZOOM
             // 
@@ -758,8 +758,8 @@ namespace ThermalGUI
             this.Name = "ThermalGUI";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "ThermalGUI";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_Close);
-            this.Load += new System.EventHandler(this.RalbeRel_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ThermalGUI_FormClosing);
+            this.Load += new System.EventHandler(this.ThermalGUI_Load);
             this.Polarity.ResumeLayout(false);
             this.Polarity.PerformLayout();
             this.panel1.ResumeLayout(false);

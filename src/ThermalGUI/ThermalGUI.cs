@@ -60,7 +60,7 @@ namespace ThermalGUI
         public RadioButton Reticle_4;
         public RadioButton Reticle_3;
         public RadioButton Reticle_2;
-        public RadioButton Reicle_1;
+        public RadioButton Reticle_1;
         private ToolStripMenuItem systemInformationToolStripMenuItem;
         private ToolStripMenuItem bPRToolStripMenuItem;
         private PictureBox pictureBox10;
@@ -108,24 +108,13 @@ namespace ThermalGUI
         {
             try
             {
-                OpenFileDialog openFileDialog1 = new OpenFileDialog();
                 icon = parser.GetSetting("Ikcon", "text");
                 Icon = new Icon("Resources\\" + icon);
-                string bj = parser.GetSetting("Pic", "text");
-                string bh = bj;
-                Image myImage = Image.FromFile("Resources\\" + bh);
-                pictureBox12.Image = myImage;
-                string bb = parser.GetSetting("Background", "text");
-                string bg = bb;
-                Image Background = Image.FromFile("Resources\\" + bg);
-                this.BackgroundImage = Background;
-                string n = parser.GetSetting("System", "text");
-                string p = "false";
-                if (p.Equals(n)) toolStripMenuItem8.Visible = false;
+                pictureBox12.Image = Image.FromFile("Resources\\" + parser.GetSetting("Pic", "text"));
+                this.BackgroundImage = Image.FromFile("Resources\\" + parser.GetSetting("Background", "text"));
+                if ("false".Equals(parser.GetSetting("System", "text"))) toolStripMenuItem8.Visible = false;
                 else toolStripMenuItem8.Visible = true;
-                string l = parser.GetSetting("programm", "text");
-                string k = "false";
-                if (k.Equals(l)) programmingToolStripMenuItem.Visible = false;
+                if ("false".Equals(parser.GetSetting("programm", "text"))) programmingToolStripMenuItem.Visible = false;
                 else programmingToolStripMenuItem.Visible = true;
                 this.Text = parser.GetSetting("Form Name", "text");
                 toolStripMenuItem9.Text = parser.GetSetting("About", "text");
@@ -145,7 +134,7 @@ namespace ThermalGUI
                 ZoomX2.Text = parser.GetSetting("Zoomx2", "text");
                 ZoomX4.Text = parser.GetSetting("Zoomx4", "text");
                 ZOOM.Text = parser.GetSetting("Zoom", "text");
-                Reicle_1.Text = parser.GetSetting("Reticle1", "text");
+                Reticle_1.Text = parser.GetSetting("Reticle1", "text");
                 Reticle_2.Text = parser.GetSetting("Reticle2", "text");
                 Reticle_3.Text = parser.GetSetting("Reticle3", "text");
                 Reticle_4.Text = parser.GetSetting("Reticle4", "text");
@@ -158,9 +147,9 @@ namespace ThermalGUI
             }
             catch { }
         }
-        private void RalbeRel_Load(object sender, EventArgs e)
+        private void ThermalGUI_Load(object sender, EventArgs e)
         {
-            stsStaT.Image = (Image)global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon;
+            stsStaT.Image = global::ThermalGUI.Properties.Resources.Button_Turn_Off_icon;
             InitFunc();
             groupBox7.Visible = false;
             toolStripMenuItem6.Visible = true;
@@ -181,7 +170,7 @@ namespace ThermalGUI
                 {
                     switch (check[check.Length - 2] & 0x7F)
                     {
-                        case 0://0
+                        case 0:
                             module = 0;
                             this.Invoke(new MethodInvoker(() =>
                             {
@@ -191,14 +180,14 @@ namespace ThermalGUI
                                 isReticle = true;
                             }));
                             break;
-                        case 1://1
+                        case 1:
                             module = 1;
                             this.Invoke(new MethodInvoker(() =>
                             {
                                 groupBox7.Visible = true;  toolStripMenuItem2.Visible = true;
                             }));
                             break;
-                        case 2://2
+                        case 2:
                             module = 2;
                             this.Invoke(new MethodInvoker(() =>
                             {
@@ -209,7 +198,7 @@ namespace ThermalGUI
                                 isReticle = true;
                             }));
                             break;
-                        case 3://3
+                        case 3:
                             module = 3;
                             this.Invoke(new MethodInvoker(() =>
                             {
@@ -220,18 +209,17 @@ namespace ThermalGUI
                                 isReticle = true;
                             }));
                             break;
-                        case 4://4
+                        case 4:
                             module = 4;
                             this.Invoke(new MethodInvoker(() =>
                             {
-                                module = 4;
                                 toolStripMenuItem4.Visible = false;
                                 toolStripMenuItem2.Visible = true;
                                 groupBox7.Visible = true;
                                 isReticle = true;
                             }));
                             break;
-                        case 5://5
+                        case 5:
                             module = 5;
                             this.Invoke(new MethodInvoker(() =>
                             {
@@ -239,21 +227,21 @@ namespace ThermalGUI
                                 isReticle = true;
                             }));
                             break;
-                        case 6://6
+                        case 6:
                             module = 6;
                             this.Invoke(new MethodInvoker(() =>
                             {
                                 toolStripMenuItem2.Visible = true;ZoomX4.Visible = false;
                             }));
                             break;
-                        case 7://7
+                        case 7:
                             module = 7;
                             this.Invoke(new MethodInvoker(() =>
                             {
                                 groupBox7.Visible = false; toolStripMenuItem2.Visible = false;
                             }));
                             break;
-                        case 8://8
+                        case 8:
                             module = 8;
                             this.Invoke(new MethodInvoker(() =>
                             {
@@ -262,7 +250,7 @@ namespace ThermalGUI
                                 programmingToolStripMenuItem.Visible = false;
                             }));
                             break;
-                        case 9://9
+                        case 9:
                             module = 9;
                             this.Invoke(new MethodInvoker(() =>
                             {
@@ -273,7 +261,7 @@ namespace ThermalGUI
                                 isReticle = true;
                             }));
                             break;
-                        case 25://25
+                        case 25:
                             module = 25;
                             this.Invoke(new MethodInvoker(() =>
                             {
@@ -283,7 +271,7 @@ namespace ThermalGUI
                                 isReticle = true;
                             }));
                             break;
-                        case 10: //a
+                        case 10:
                             module = 10;
                             this.Invoke(new MethodInvoker(() =>
                             {
@@ -299,7 +287,6 @@ namespace ThermalGUI
                                 toolStripMenuItem4.Visible = false;
                                 toolStripMenuItem2.Visible = true;
                                 toolStripMenuItem6.Visible = false;
-                                toolStripMenuItem6.Visible = false;
                                 isReticle = true;
                                 groupBox7.Visible = true;
                             }));
@@ -310,7 +297,6 @@ namespace ThermalGUI
                             {
                                 toolStripMenuItem4.Visible = false;
                                 toolStripMenuItem2.Visible = false;
-                                toolStripMenuItem6.Visible = false;
                                 toolStripMenuItem6.Visible = false;
                                 isReticle = false;
                                 groupBox7.Visible = false;
@@ -354,7 +340,6 @@ namespace ThermalGUI
                                 groupBox7.Visible = true;
                                 toolStripMenuItem6.Visible = false;
                                 toolStripMenuItem2.Visible = true;
-                                toolStripMenuItem2.Visible = true;
                                 RedHotRadioButton.Enabled = true;
                                 IsotermRadioButton.Enabled = true;
                                 RainbowRadioButton.Enabled = true;
@@ -387,7 +372,7 @@ namespace ThermalGUI
             return Stop;
         }
 
-        private void Form1_Close(object sender, FormClosingEventArgs e)
+        private void ThermalGUI_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {
@@ -405,8 +390,7 @@ namespace ThermalGUI
         {
             s.PortWrite(cmdUtil.CheckSumD(cmdUtil.getFirmwareVersion));
             System.Threading.Thread.Sleep(250);
-            string versionInfo = s.PortReadExt();
-            return versionInfo;
+            return s.PortReadExt();
         }
     }
 }

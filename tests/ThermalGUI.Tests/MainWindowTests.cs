@@ -105,7 +105,7 @@ namespace ThermalGUI.Tests
             using (var camera = new Camera(41))
             using (var gui = new Gui())
             {
-                foreach (var reticle in new[] { "Reticle_2:1", "Reticle_3:2", "Reticle_4:3", "Cross:255", "Reicle_1:0" })
+                foreach (var reticle in new[] { "Reticle_2:1", "Reticle_3:2", "Reticle_4:3", "Cross:255", "Reticle_1:0" })
                 {
                     int mark = camera.Mark;
                     Check(gui, reticle.Split(':')[0]);
