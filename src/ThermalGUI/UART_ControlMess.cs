@@ -10,28 +10,28 @@ namespace ThermalGUI
 {
     public class cmdUtil
     {
-        public static byte[] NUCOX = new byte[] { (byte)0xE6, (byte)0x05, (byte)0xB0, (byte)0x00 };
-        public static byte[] setNUCTime = new byte[] { (byte)0xE6, (byte)0x05, (byte)0xB1 };
-        public static byte[] getNUCTime = new byte[] { (byte)0xE6, (byte)0x05, (byte)0xB2, 0 };
-        public static byte[] setPalete = new byte[] { (byte)0xE6, (byte)0x05, (byte)0x32 };
-        public static byte[] NUC_time = new byte[] { (byte)0xE6, (byte)0x05, (byte)0x30 };
-        public static byte[] enterMaint = new byte[] { (byte)0xE6, (byte)0x05, (byte)0x19, (byte)0x00 };
-        public static byte[] getMaint = new byte[] { (byte)0xE6, (byte)0x05, (byte)0xA0, (byte)0x00 };
-        public static byte[] enterOperat = new byte[] { (byte)0xE6, (byte)0x05, (byte)0xA4, (byte)0x00 };
-        public static byte[] getFirmwareVersion = new byte[] { (byte)0xE6, (byte)0x05, (byte)0x12, (byte)0x00 };
-        public static byte[] getVoltage = new byte[] { (byte)0xE6, (byte)0x05, (byte)0x13, (byte)0x00 };
-        public static byte[] getDeviceId = new byte[] { (byte)0xE6, (byte)0x05, (byte)0x1B, (byte)0x00 };
-        public static byte[] setModuleName = new byte[] { (byte)0xE6, (byte)0x10, (byte)0x1A, (byte)0x00 };
-        public static byte[] setOffset = new byte[] { (byte)0xE6, (byte)0x05, (byte)0x02 };
-        public static byte[] setLuminace = new byte[] { (byte)0xE6, (byte)0x05, (byte)0x03 };
-        public static byte[] setGain = new byte[] { (byte)0xE6, (byte)0x05, (byte)0x01 };
-        public static byte[] getGain = new byte[] { (byte)0xE6, (byte)0x05, (byte)0x05, (byte)0x00 };
-        public static byte[] getOffset = new byte[] { (byte)0xE6, (byte)0x05, (byte)0x06, (byte)0x00 };
-        public static byte[] getLuminance = new byte[] { (byte)0xE6, (byte)0x05, (byte)0x07, (byte)0x00 };
-        public static byte[] getXoffset = new byte[] { (byte)0xE6, (byte)0x05, (byte)0x0A, (byte)0x00 };
-        public static byte[] getYoffset = new byte[] { (byte)0xE6, (byte)0x05, (byte)0x0B, (byte)0x00 };
-        public static byte[] setXoffset = new byte[] { (byte)0xE6, (byte)0x05, (byte)0x08 };
-        public static byte[] setYoffset = new byte[] { (byte)0xE6, (byte)0x05, (byte)0x09 };
+        public static byte[] NUCOX = new byte[] { 0xE6, 0x05, 0xB0, 0x00 };
+        public static byte[] setNUCTime = new byte[] { 0xE6, 0x05, 0xB1 };
+        public static byte[] getNUCTime = new byte[] { 0xE6, 0x05, 0xB2, 0 };
+        public static byte[] setPalete = new byte[] { 0xE6, 0x05, 0x32 };
+        public static byte[] NUC_time = new byte[] { 0xE6, 0x05, 0x30 };
+        public static byte[] enterMaint = new byte[] { 0xE6, 0x05, 0x19, 0x00 };
+        public static byte[] getMaint = new byte[] { 0xE6, 0x05, 0xA0, 0x00 };
+        public static byte[] enterOperat = new byte[] { 0xE6, 0x05, 0xA4, 0x00 };
+        public static byte[] getFirmwareVersion = new byte[] { 0xE6, 0x05, 0x12, 0x00 };
+        public static byte[] getVoltage = new byte[] { 0xE6, 0x05, 0x13, 0x00 };
+        public static byte[] getDeviceId = new byte[] { 0xE6, 0x05, 0x1B, 0x00 };
+        public static byte[] setModuleName = new byte[] { 0xE6, 0x10, 0x1A, 0x00 };
+        public static byte[] setOffset = new byte[] { 0xE6, 0x05, 0x02 };
+        public static byte[] setLuminace = new byte[] { 0xE6, 0x05, 0x03 };
+        public static byte[] setGain = new byte[] { 0xE6, 0x05, 0x01 };
+        public static byte[] getGain = new byte[] { 0xE6, 0x05, 0x05, 0x00 };
+        public static byte[] getOffset = new byte[] { 0xE6, 0x05, 0x06, 0x00 };
+        public static byte[] getLuminance = new byte[] { 0xE6, 0x05, 0x07, 0x00 };
+        public static byte[] getXoffset = new byte[] { 0xE6, 0x05, 0x0A, 0x00 };
+        public static byte[] getYoffset = new byte[] { 0xE6, 0x05, 0x0B, 0x00 };
+        public static byte[] setXoffset = new byte[] { 0xE6, 0x05, 0x08 };
+        public static byte[] setYoffset = new byte[] { 0xE6, 0x05, 0x09 };
         public static byte[] accUpPos = new byte[] { 0xE6, 0x05, 0x21, 0x00, 0xC2 };
         public static byte[] accDownPos = new byte[] { 0xE6, 0x05, 0x22, 0x00, 0xC1 };
         public static byte[] accLeftPos = new byte[] { 0xE6, 0x05, 0x23, 0x00, 0xC0 };
@@ -167,24 +167,19 @@ namespace ThermalGUI
         public static byte[] CheckSum(byte[] DataToSum)
         {
             var list = new List<byte>();
-            var stringd = new List<string>();
             for (var i = 0; i < DataToSum.Length; i++)
             {
-                stringd.Add(string.Format("{0:X2}", DataToSum[i]));
                 list.Add(DataToSum[i]);
             }
             var T = 0;
-            const int NARAB = 0x100;
-            for (var i = 0; i < stringd.Count; i++)
+            for (var i = 0; i < DataToSum.Length; i++)
             {
-                T += Convert.ToInt32("0x" + stringd[i], 16);
+                T += DataToSum[i];
             }
 
-            T = NARAB - T;
+            T = 0x100 - T;
             T &= 0x7F;
-            var bv = string.Format("{0:X2}", T);
-            var tFoo = Convert.ToByte(bv, 16);
-            list.Add(tFoo);
+            list.Add((byte)T);
             return list.ToArray();
         }
 
