@@ -13,7 +13,7 @@ namespace ThermalGUI
         public Password pass;
         public SerialPorts serialPorts;
         private SerialCom s;
-        byte byteY, byteXY, byteX, byte3;
+        byte yHigh, yLow, xHigh, xLow;
         private GroupBox groupBox1;
         private CheckBox SignCross;
         private Button LeftFast;
@@ -42,10 +42,9 @@ namespace ThermalGUI
 
         private void InitFunc()
         {
-            var ss = parser.GetSetting("Ikcon", "text");
             try
             {
-                this.Icon = new Icon(@"Resources\" + ss);
+                this.Icon = new Icon(@"Resources\" + parser.GetSetting("Ikcon", "text"));
             }
             catch { }
 
@@ -73,7 +72,7 @@ namespace ThermalGUI
 
         private void SetBPROn()
         {
-            s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdERC2.SetCursorColor, Convert.ToByte(3))));
+            s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdERC2.SetCursorColor, (byte)CursorColor.White)));
             Thread.Sleep(sleep);
             s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdERC2.SetCursorPos, SetCursorPosition(Sx, Sy))));
             Thread.Sleep(sleep);
@@ -86,11 +85,11 @@ namespace ThermalGUI
 
         private byte[] SetCursorPosition(int x, int y)
         {
-            byteX = (byte)((Convert.ToInt32(x) & 0xFF00) >> 8);
-            byte3 = (byte)(Convert.ToInt32(x) & 0x0FF);
-            byteY = (byte)((Convert.ToInt32(y) & 0xFF00) >> 8);
-            byteXY = (byte)(Convert.ToInt32(y) & 0x0FF);
-            byte[] dataArr = new byte[] { byte3, byteX, byteXY, byteY };
+            xHigh = (byte)((x & 0xFF00) >> 8);
+            xLow = (byte)(x & 0x0FF);
+            yHigh = (byte)((y & 0xFF00) >> 8);
+            yLow = (byte)(y & 0x0FF);
+            byte[] dataArr = new byte[] { xLow, xHigh, yLow, yHigh };
             return dataArr;
         }
 
@@ -152,13 +151,13 @@ namespace ThermalGUI
 
         private void Set_Click(object sender, EventArgs e)
         {
-            byteX = (byte)((Convert.ToInt32(Sx) & 0xFF00) >> 8);
-            byte3 = (byte)(Convert.ToInt32(Sx) & 0x0FF);
-            byteY = (byte)((Convert.ToInt32(Sy) & 0xFF00) >> 8);
-            byteXY = (byte)(Convert.ToInt32(Sy) & 0x0FF);
-            byte[] dataArr = new byte[] { byte3, byteX, byteXY, byteY };
+            xHigh = (byte)((Sx & 0xFF00) >> 8);
+            xLow = (byte)(Sx & 0x0FF);
+            yHigh = (byte)((Sy & 0xFF00) >> 8);
+            yLow = (byte)(Sy & 0x0FF);
+            byte[] dataArr = new byte[] { xLow, xHigh, yLow, yHigh };
             s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdERC2.InsertBPInFlash, dataArr)));
-            Thread.Sleep(250);
+            Thread.Sleep(sleep);
         }
 
         private void Save_Click(object sender, EventArgs e)
@@ -169,11 +168,11 @@ namespace ThermalGUI
 
         private void Delete_Click(object sender, EventArgs e)
         {
-            byteX = (byte)((Convert.ToInt32(Sx) & 0xFF00) >> 8);
-            byte3 = (byte)(Convert.ToInt32(Sx) & 0x0FF);
-            byteY = (byte)((Convert.ToInt32(Sy) & 0xFF00) >> 8);
-            byteXY = (byte)(Convert.ToInt32(Sy) & 0x0FF);
-            byte[] dataArr = new byte[] { byte3, byteX, byteXY, byteY };
+            xHigh = (byte)((Sx & 0xFF00) >> 8);
+            xLow = (byte)(Sx & 0x0FF);
+            yHigh = (byte)((Sy & 0xFF00) >> 8);
+            yLow = (byte)(Sy & 0x0FF);
+            byte[] dataArr = new byte[] { xLow, xHigh, yLow, yHigh };
             s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdERC2.DeleteBPFromFlash, dataArr)));
             Thread.Sleep(sleep);
         }
@@ -182,12 +181,12 @@ namespace ThermalGUI
         {
             if (SignCross.Checked)
             {
-                s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdERC2.SetCursorColor, Convert.ToByte(4))));
+                s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdERC2.SetCursorColor, (byte)CursorColor.Black)));
                 Thread.Sleep(sleep);
             }
             else
             {
-                s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdERC2.SetCursorColor, Convert.ToByte(3))));
+                s.PortWrite(cmdUtil.CheckSumD(cmdUtil.Concat(cmdERC2.SetCursorColor, (byte)CursorColor.White)));
                 Thread.Sleep(sleep);
             }
         }

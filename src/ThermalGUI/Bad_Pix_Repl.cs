@@ -17,7 +17,7 @@ namespace ThermalGUI
         private byte byteX;
         private byte byte3;
         private IniParser parser = new IniParser("Resources\\start.ini");
-        private decimal b = 384; //1 строка (перевод y в соответствии с размером)
+        private decimal lineLength = 384; //1 строка (перевод y в соответствии с размером)
         public Bad_Pix_Repl(ThermalGUI _evdebexGui, SerialCom s)
         {
             InitializeComponent();
@@ -67,7 +67,7 @@ namespace ThermalGUI
             s.IsPortOpened();
             s.PortWrite(cmdUtil.maintenance);
             CheckModule();
-            if (b == 384)
+            if (lineLength == 384)
             {              
                 Sy = 144;
                 Sx = 192;
@@ -89,42 +89,42 @@ namespace ThermalGUI
             switch (evdebexGui.module)
             {
                 case 0:
-                    b = 384;
+                    lineLength = 384;
                     break;
                 case 1:
-                    b = 384;
+                    lineLength = 384;
                     break;
                 case 2:
-                    b = 384;
+                    lineLength = 384;
                     break;
                 case 3:
-                    b = 640;
+                    lineLength = 640;
                     break;
                 case 4:
-                    b = 640;
+                    lineLength = 640;
                     break;
                 case 5:
-                    b = 384;
+                    lineLength = 384;
                     break;
                 case 6:
-                    b = 384;
+                    lineLength = 384;
                     break;
                 case 7:
-                    b = 384;
+                    lineLength = 384;
                     break;
                 case 8:
-                    b = 384;
+                    lineLength = 384;
                     break;
                 case 9:
-                    b = 640;
+                    lineLength = 640;
                     break;
             }
-            return b;
+            return lineLength;
         }
 
         private byte[] Value(int value)
         {            
-            string s = string.Format("{0:X2}", (object)value);
+            string s = string.Format("{0:X2}", value);
             if (s.Length < 3)
             {
                 s = s.Insert(s.Length - 2, "0");
@@ -140,9 +140,9 @@ namespace ThermalGUI
         /// <summary>
         /// Курсор БПЯ - период строки, начало строки
         /// </summary>
-        public void SetCurPos(int Syy, int Sxx) 
+        public void SetCurPos(int y, int x) 
         {
-            decimal value = (decimal)Syy * b + Sxx;
+            decimal value = y * lineLength + x;
             byteY = (byte)((Convert.ToInt32(value) & 0xFF0000) >> 16);
             byteXY = (byte)((Convert.ToInt32(value) & 0xFF00) >> 8);
             byteX = (byte)(Convert.ToInt32(value) & 0xFF);
@@ -159,7 +159,7 @@ namespace ThermalGUI
         private void Set_Click(object sender, EventArgs e)
         {
             byte[] data;
-            if (b == 640)
+            if (lineLength == 640)
             {
                 byteX = (byte)((Convert.ToInt32(Sx) & 0xFF00) >> 8);
                 byte3 = (byte)(Convert.ToInt32(Sx) & 0xFF);
@@ -183,7 +183,7 @@ namespace ThermalGUI
             s.PortWrite(cmdUtil.maintenance);            
             System.Threading.Thread.Sleep(50);
             byte[] data;
-            if (b == 640)
+            if (lineLength == 640)
             {
                 byteX = (byte)((Convert.ToInt32(Sx) & 0xFF00) >> 8);
                 byte3 = (byte)(Convert.ToInt32(Sx) & 0xFF);

@@ -10,10 +10,10 @@ namespace ThermalGUI.XCore
 {
     public class XCoreBadPixel : Form
     {
-        private byte byteY;
-        private byte byteXY;
-        private byte byteX;
-        private byte byte3;
+        private byte yHigh;
+        private byte yLow;
+        private byte xHigh;
+        private byte xLow;
         private static CheckState previosState;
         private static CheckState previosStateZoom;
         private SerialCom serialPort;
@@ -51,7 +51,7 @@ namespace ThermalGUI.XCore
         private Button DeleteHorizontalLine;
         private int badPixelsCounter = 0;
         private int zoomState = 0;
-        public Byte[] XCoreDevicesFullBridge = new byte[] { 0xE6, 0x05, 0x00, 0x01, 0x00 };
+        public Byte[] XCoreDevicesFullBridge = cmdERC2.XCoreBridge;
         public Byte[] XCoreDirectBridge = new byte[] { 0xE6, 0x05, 0x00, 0x02, 0x00 };
         private IContainer components = null;
         private IniParser parser = new IniParser(@"Resources\start.ini");
@@ -61,8 +61,7 @@ namespace ThermalGUI.XCore
             InitializeComponent();
             evdebexGui = _evdebexGui;
             serialPort = s;
-            string Url = parser.GetSetting("Ikcon", "text");
-            Icon = new Icon(@"Resources\" + Url);
+            Icon = new Icon(@"Resources\" + parser.GetSetting("Ikcon", "text"));
             Save.Text = parser.GetSetting("SaveSnap", "text");
             Set.Text = parser.GetSetting("Set", "text");
             Delete.Text = parser.GetSetting("Delete", "text");
@@ -275,11 +274,11 @@ namespace ThermalGUI.XCore
 
         private void Set_Click(object sender, EventArgs e)
         {
-            byteX = (Byte)(((Convert.ToInt32(Sx)) & 0xFF00) >> 8);
-            byte3 = (Byte)(((Convert.ToInt32(Sx)) & 0x00FF));
-            byteY = (Byte)(((Convert.ToInt32(Sy)) & 0xFF00) >> 8);
-            byteXY = (Byte)(((Convert.ToInt32(Sy)) & 0x00FF));
-            byte[] data = new byte[] { byte3, byteX, byteXY, byteY };
+            xHigh = (byte)((Sx & 0xFF00) >> 8);
+            xLow = (byte)(Sx & 0x00FF);
+            yHigh = (byte)((Sy & 0xFF00) >> 8);
+            yLow = (byte)(Sy & 0x00FF);
+            byte[] data = new byte[] { xLow, xHigh, yLow, yHigh };
             byte[] cmd = cmdUtil.CheckSumD(cmdUtil.Concat(cmdERC2.InsertBPInFlash, data));
             serialPort.PortWrite(cmd);
             Thread.Sleep(250);
@@ -289,11 +288,11 @@ namespace ThermalGUI.XCore
 
         private byte[] SetCursorPosition(int x, int y)
         {
-            byteX = (Byte)(((Convert.ToInt32(x)) & 0xFF00) >> 8);
-            byte3 = (Byte)(((Convert.ToInt32(x)) & 0x00FF));
-            byteY = (Byte)(((Convert.ToInt32(y)) & 0xFF00) >> 8);
-            byteXY = (Byte)(((Convert.ToInt32(y)) & 0x00FF));
-            byte[] xy = new byte[] { byte3, byteX, byteXY, byteY };
+            xHigh = (byte)((x & 0xFF00) >> 8);
+            xLow = (byte)(x & 0x00FF);
+            yHigh = (byte)((y & 0xFF00) >> 8);
+            yLow = (byte)(y & 0x00FF);
+            byte[] xy = new byte[] { xLow, xHigh, yLow, yHigh };
             return xy;
         }
 
@@ -432,12 +431,12 @@ namespace ThermalGUI.XCore
 
         private void TxtBox_X_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
                 UpdateCursorFromEnteredText();
         }
         private void TxtBox_Y_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
                 UpdateCursorFromEnteredText();
         }
 
@@ -471,7 +470,7 @@ namespace ThermalGUI.XCore
                         {
                             if (bytesRercived[3] == 0x04)
                             {
-                                badPixelsCounter = (((int)bytesRercived[4] << 8) | ((int)bytesRercived[5]));
+                                badPixelsCounter = (bytesRercived[4] << 8) | bytesRercived[5];
                                 BPCountTbx.Text = badPixelsCounter.ToString();
                             }
                         }
@@ -497,13 +496,11 @@ namespace ThermalGUI.XCore
         private void Delete_Click(object sender, EventArgs e)
         {
             
-            byteX = (Byte)(((Convert.ToInt32(Sx)) & 0xFF00) >> 8);
-            byteX = (Byte)(((Convert.ToInt32(Sx)) & 0xFF00) >> 8);
-            byteX = (Byte)(((Convert.ToInt32(Sx)) & 0xFF00) >> 8);
-            byte3 = (Byte)(((Convert.ToInt32(Sx)) & 0x00FF));
-            byteY = (Byte)(((Convert.ToInt32(Sy)) & 0xFF00) >> 8);
-            byteXY = (Byte)(((Convert.ToInt32(Sy)) & 0x00FF));
-            byte[] data = new byte[] { byte3, byteX, byteXY, byteY };
+            xHigh = (byte)((Sx & 0xFF00) >> 8);
+            xLow = (byte)(Sx & 0x00FF);
+            yHigh = (byte)((Sy & 0xFF00) >> 8);
+            yLow = (byte)(Sy & 0x00FF);
+            byte[] data = new byte[] { xLow, xHigh, yLow, yHigh };
             byte[] cmd = cmdUtil.CheckSumD(cmdUtil.Concat(cmdERC2.DeleteBPFromFlash, data));
             serialPort.PortWrite(cmd);
             BPCountTbx.Text = (--badPixelsCounter).ToString();
