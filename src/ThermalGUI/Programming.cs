@@ -77,8 +77,6 @@ namespace ThermalGUI
 
         private void InitFunc()
         {
-            var dialog = new OpenFileDialog();
-
             icon = parser.GetSetting("Ikcon", "text");
             this.Icon = new Icon($@"Resources\{icon}");
             this.FileSelect.Text = parser.GetSetting("Directory", "text");
@@ -119,16 +117,13 @@ namespace ThermalGUI
         {
             using (FileStream file1 = new FileStream(file, System.IO.FileMode.Open, FileAccess.Read))
             {
-                byte[] recived = new byte[0];
                 int fileLen = (int)file1.Length;
                 Debug.Write(fileLen.ToString() + "\r\n");
                 progressBar1.Value = 0; // sets bar to the start      
                 Thread.Sleep(10);       // gives a moment to progress bar to refresh 
                 progressBar1.Maximum = (fileLen / 128) + 1;
                 List<byte> buff = new List<byte>();
-                byte byte1 = 0;
-                byte byte2 = 0;
-                byte[] dump = new byte[] { byte1, byte2 };
+                byte[] dump = new byte[] { 0, 0 };
                 byte[] array = new byte[fileLen];
                 file1.Read(array, 0, fileLen);
                 for (int i = 0; i < fileLen; i += 128)
@@ -237,9 +232,9 @@ namespace ThermalGUI
             {
                 state = StateMachine.Erasing;
                 FileQueue = XCoreReticleProgramming.ExtractFileToQueue(kvp.Key, DATA_PACKET);
-                var lenght = XCoreReticleProgramming.ErraceFlashCommand(FileQueue.Count * DATA_PACKET, kvp.Value);
-                Checksum = CheckSumd((lenght).Skip(4).ToArray());
-                s.PortWrite(lenght);
+                var cmd = XCoreReticleProgramming.ErraceFlashCommand(FileQueue.Count * DATA_PACKET, kvp.Value);
+                Checksum = CheckSumd(cmd.Skip(4).ToArray());
+                s.PortWrite(cmd);
             }
             catch (System.NullReferenceException) { }
             catch (System.Exception) { }
@@ -283,8 +278,7 @@ namespace ThermalGUI
 
         private byte[] returned()
         {
-            var burn = s.DataBytes;
-            return burn;
+            return s.DataBytes;
         }
 
         private void ReticleNamesLoad()
@@ -300,12 +294,11 @@ namespace ThermalGUI
                     if (id % 3 == 1)
                     {
                         Invoke(new Action(() => LogText += file.Split('\\').LastOrDefault() + Environment.NewLine));
-                        var type = id;
                         string fileName = file.Split('\\', ']').LastOrDefault().Split(new[] { ".bmp" }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault();
                         Debug.WriteLine(Environment.NewLine + id);
                         Debug.WriteLine(fileName);
                         var name = Encoding.Default.GetBytes(fileName.Take(10).ToArray());
-                        var command = cmdUtil.Concat(SetRetTypeNameUploadFile, type, name);
+                        var command = cmdUtil.Concat(SetRetTypeNameUploadFile, id, name);
                         command[1] = (byte)(command.Length + 1);
                         command = cmdUtil.CheckSumD(command);
                         s.PortWrite(command);
@@ -345,7 +338,7 @@ namespace ThermalGUI
                         var cmd = XCoreReticleProgramming.ErraceFlashCommand(file.Length, reticleFile.Value);
 
                         System.Diagnostics.Debug.WriteLine($"file count {file.Length}");
-                        checksum = CheckSumd((cmd).Skip(4).ToArray());
+                        checksum = CheckSumd(cmd.Skip(4).ToArray());
                         s.PortWrite(cmd);
                         s.WaitForBytes(500);
                         while (queue.Count != 0)
@@ -393,7 +386,7 @@ namespace ThermalGUI
 
                 try
                 {
-                    var port = s.IsPortOpened();
+                    s.IsPortOpened();
 
                     progressBar1.Value = 0;
                     var dataToSend = XCoreReticleProgramming.SendDataLenght(kvp.Key, kvp.Value);
@@ -402,10 +395,9 @@ namespace ThermalGUI
                         return;
                     }
 
-                    int packets = (int)Math.Ceiling((double)(kvp.Key.Length / 255));
                     await Task.Run(() =>
                     {
-                        Flashing(kvp.Key, 251, 50);
+                        Flashing(kvp.Key, DATA_PACKET, 50);
                     });
                 }
 
@@ -459,7 +451,6 @@ namespace ThermalGUI
         private void StartOtherModulePrograming()
         {
             // Read file selected in notepad
-            int length = textBox1.SelectedText.Length;
             string files;
             int start = 0;//icteratin value for starting position in notepad
 
@@ -495,7 +486,6 @@ namespace ThermalGUI
             int index = 0;
             foreach (byte b in statusProgrammSuccess)
             {
-                List<string> strings = new List<string>();
                 string message = "";
                 switch (b)
                 {
@@ -541,7 +531,7 @@ namespace ThermalGUI
                 Thread.Sleep(250);
                 StartProgrammingFileMode(folderName + "\\" + open);
                 programmingProc(folderName + "\\" + open);
-                byte[] returnData = BurnToFlash();
+                BurnToFlash();
                 Thread.Sleep(250);
                 statusProgrammSuccess.Add(ProgrmFileStatReq());
             }

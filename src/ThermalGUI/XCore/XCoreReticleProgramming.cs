@@ -10,18 +10,18 @@ namespace ThermalGUI.XCore
 {
     public static class XCoreReticleProgramming
     {
-        public static byte[] ErraceFlashCommand(long s1, int startAddress)
+        public static byte[] ErraceFlashCommand(long size, int startAddress)
         {
             byte[] _byteArray;
 
             try
             {
                 List<byte> result = new List<byte> { 168, 12, 19, 1 };
-                var a11 = BitConverter.GetBytes(startAddress).Reverse().ToArray();
-                List<byte> a1 = BitConverter.GetBytes((int)s1).ToList();
-                a1.Reverse();
-                result.AddRange(a1);
-                result.AddRange(a11);
+                var address = BitConverter.GetBytes(startAddress).Reverse().ToArray();
+                List<byte> sizeBytes = BitConverter.GetBytes((int)size).ToList();
+                sizeBytes.Reverse();
+                result.AddRange(sizeBytes);
+                result.AddRange(address);
                 _byteArray = result.ToArray();
             }
             catch (Exception ex)
@@ -55,11 +55,10 @@ namespace ThermalGUI.XCore
                 .GroupBy(x => x.Index / chunkSize)
                 .Select(x => x.Select(v => v.Value).ToArray()).ToList();
         }
-        public static Queue<byte[]> ExtractFileToQueue(byte[] fileNameBytes, int buffSize)
+        public static Queue<byte[]> ExtractFileToQueue(byte[] fileBytes, int buffSize)
         {
-            List<byte[]> nij = fileNameBytes.ToList().ChunkBy(buffSize);
-            Queue<byte[]> pq = new Queue<byte[]>(nij);
-            return pq;
+            List<byte[]> chunks = fileBytes.ToList().ChunkBy(buffSize);
+            return new Queue<byte[]>(chunks);
         }
 
         public static Dictionary<string, int> LoadReticles()
@@ -68,14 +67,12 @@ namespace ThermalGUI.XCore
 
             try
             {
-                string dd = Directory.GetCurrentDirectory();
-
                 OpenFileDialog f = new OpenFileDialog() { InitialDirectory = string.Empty };
                 if (f.ShowDialog() == DialogResult.OK)
                 {
-                    var filename = f.FileName.Split('\\');
-                    string dos = string.Join("\\", filename, 0, filename.Length - 1);
-                    List<string> filesFromDirecory = Directory.GetFiles(dos).OrderBy(t => t).Where(name => name.Contains(".bmp")).ToList();
+                    var pathParts = f.FileName.Split('\\');
+                    string folder = string.Join("\\", pathParts, 0, pathParts.Length - 1);
+                    List<string> filesFromDirecory = Directory.GetFiles(folder).OrderBy(t => t).Where(name => name.Contains(".bmp")).ToList();
                     long startAddress0 = 0x00A00000; // 10 MB
                     int _maxBitMapSize = 0x8000; // Max Bitmap size
                     foreach (var file in filesFromDirecory)
@@ -112,7 +109,6 @@ namespace ThermalGUI.XCore
             Regex rg = new Regex(pattern);
             if (rg.IsMatch(file))
             {
-                MatchCollection matches = rg.Matches(file);
                 result = byte.Parse(rg.Matches(file).OfType<Match>().Select(c => c.Groups[1].Value).FirstOrDefault());
               
             }
@@ -137,7 +133,7 @@ namespace ThermalGUI.XCore
 
                 for (int i = 0; i < Files.Length; i++)
                 {
-                    listOfFiles.Add(Files.ToList()[i].FullName);
+                    listOfFiles.Add(Files[i].FullName);
                 }
             }
             return listOfFiles;
@@ -165,12 +161,11 @@ namespace ThermalGUI.XCore
 
         public static byte[] GenerateBin(string fileName, byte reticleNumber)
         {
-            var _filePath = fileName;
             short w, h;
             byte[] result = new byte[0];
-            if (_filePath != null && _filePath != "")
+            if (fileName != null && fileName != "")
             {
-                using (Bitmap btm = new Bitmap(_filePath))
+                using (Bitmap btm = new Bitmap(fileName))
                 {
                     w = (short)btm.Size.Width;
                     h = (short)btm.Size.Height;
@@ -178,7 +173,7 @@ namespace ThermalGUI.XCore
                 }
                 //read bitmap and get binary representation of color 
 
-                bool[] bit = ExtractBinaryColorFromBitmap(_filePath);
+                bool[] bit = ExtractBinaryColorFromBitmap(fileName);
                 List<byte> _listOfBytes = new List<byte>();
                 _listOfBytes.Add(reticleNumber);
                 _listOfBytes.AddRange(BitConverter.GetBytes(w));
@@ -206,7 +201,6 @@ namespace ThermalGUI.XCore
         /// <returns>bool array (1 bit for each pixel)</returns>
         public static bool[] ExtractBinaryColorFromBitmap(string file)
         {
-            short[] nijColor = new short[3];
             Bitmap b = new Bitmap(file);
             var w = b.Size.Width;
             var h = b.Size.Height;
@@ -215,11 +209,10 @@ namespace ThermalGUI.XCore
             {
                 for (int x = 0; x < w; x++)
                 {
-                    var a3 = b.GetPixel(x, y);
-                    var v1 = IndexCOlor(a3.R);
-                    var v2 = IndexCOlor(a3.G);
-                    var v3 = IndexCOlor(a3.B);
-                    nijColor = new short[] { v1, v2, v3 };
+                    var pixel = b.GetPixel(x, y);
+                    var v1 = IndexColor(pixel.R);
+                    var v2 = IndexColor(pixel.G);
+                    var v3 = IndexColor(pixel.B);
                     if (v1 <= 127 && v2 <= 127 && v3 <= 127)
                     {
 
@@ -234,7 +227,7 @@ namespace ThermalGUI.XCore
             b.Dispose();
             return resultPixels.ToArray();
         }
-        private static byte IndexCOlor(double pixelColor)
+        private static byte IndexColor(double pixelColor)
         {
             double _color = Math.Round(pixelColor / 64) * 64;
             if (_color == 256) _color = 255;
