@@ -9,7 +9,7 @@ namespace ThermalGUI
     internal class ImageHelperXcore
     {
         private MemoryStream tempImg;
-        private MemoryStream memorySream = new MemoryStream();
+        private MemoryStream memoryStream = new MemoryStream();
 
         //Получаем изображение.
         public MemoryStream ByteToImage(byte[] array)
@@ -33,7 +33,7 @@ namespace ThermalGUI
 
                 image.Save(tempImg, ImageFormat.Bmp);
                 image.Dispose();
-                memorySream = tempImg;
+                memoryStream = tempImg;
 
                 //Пишем в файл.
                 using (FileStream fileStream = new FileStream("data.oxf", FileMode.Create, FileAccess.Write))
@@ -47,7 +47,7 @@ namespace ThermalGUI
                 throw;
             }
 
-            return memorySream;
+            return memoryStream;
         }
     }
 }

@@ -98,7 +98,7 @@ namespace ThermalGUI
             this.deleteSnap.TabIndex = 9;
             this.deleteSnap.Text = "Удалить все";
             this.deleteSnap.UseVisualStyleBackColor = true;
-            this.deleteSnap.Click += new System.EventHandler(this.button1_Click);
+            this.deleteSnap.Click += new System.EventHandler(this.DeleteSnap_Click);
             // 
             // XCoreImage
             // 

@@ -26,7 +26,7 @@ namespace ThermalGUI
 
         private ThermalGUI evdebexGui;
         private IniParser parser;
-        private byte[] strartSnapshotBridge = {0xe6, 0x5, 0x54, 0x0};
+        private byte[] startSnapshotBridge = {0xe6, 0x5, 0x54, 0x0};
         public Bitmap BitmapForSave { get; private set; }
 
         /// <summary>
@@ -46,8 +46,7 @@ namespace ThermalGUI
 
             //Выставляем локализацию формы.
             this.parser = parser;
-            string ico = parser.GetSetting("Ikcon", "text");
-            this.Icon = new Icon(@"Resources\" + ico);
+            this.Icon = new Icon(@"Resources\" + parser.GetSetting("Ikcon", "text"));
             this.Text = parser.GetSetting("DownloadImage", "text");
             downloadSnap.Text = parser.GetSetting("SnapDown", "text");
             saveSnap.Text = parser.GetSetting("SavePic", "text");
@@ -80,9 +79,7 @@ namespace ThermalGUI
         private void GetBridge()
         {
             //Команда проверки на состояние моста.
-            byte[] comBridged = { 230, 5, 00, 1, 00 };
-
-            serial.PortWrite(comBridged);
+            serial.PortWrite(cmdERC2.XCoreBridge);
             serial.WaitForBytes(1000);
 
             if ((serial.DataBytes[0] == 230 && serial.DataBytes[2] == 1) ||
@@ -110,8 +107,7 @@ namespace ThermalGUI
                     {
                         for (int i = 1; i <= num; i++)
                         {
-                            string n = i.ToString();
-                            snapshotNum.Items.Add(n);
+                            snapshotNum.Items.Add(i.ToString());
                         }
                     }
                     else
@@ -137,7 +133,7 @@ namespace ThermalGUI
                 this.Invoke((MethodInvoker)(() => EnableControls(false)));
 
                 serial.LongCommands = true;
-                serial.PortWrite(cmdUtil.CheckSumD(strartSnapshotBridge));
+                serial.PortWrite(cmdUtil.CheckSumD(startSnapshotBridge));
                 Thread.Sleep(100);
                 serial.PortWrite(startDownload);
 
@@ -146,8 +142,6 @@ namespace ThermalGUI
                     this.Invoke((MethodInvoker)(() => downloadProgress.Value = serial.Counter));
                     this.Invoke((MethodInvoker)(() => evdebexGui.SaveStat.Text = serial.Counter.ToString()));
                 }
-
-                byte[] data = serial.DataBytes;
 
                 List<byte> allData = ExtractMainData(serial.DataBytes);
 
@@ -216,7 +210,7 @@ namespace ThermalGUI
                         image.SetPixel(i, j, color);
                     }
 
-                    counter += 640;
+                    counter += width;
                 }
 
                 return (Bitmap) image.Clone();
@@ -283,7 +277,7 @@ namespace ThermalGUI
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void DeleteSnap_Click(object sender, EventArgs e)
         {
             Cursor = Cursors.WaitCursor;
 
