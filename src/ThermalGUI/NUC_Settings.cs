@@ -11,8 +11,8 @@ namespace ThermalGUI
         private SerialCom s;
 
         public char nucON;
-        private bool nuC = false;
-        private String task;
+        private bool skipCheckedChanged = false;
+        private String intervalText;
         public int NUC;
 
         private System.Windows.Forms.Button GET;
@@ -89,13 +89,13 @@ namespace ThermalGUI
                 switch (nucON)
                 {
                     case '0':
-                        nuC = !NUC_OFF.Checked;
+                        skipCheckedChanged = !NUC_OFF.Checked;
                         NUC_OFF.Checked = true; break;
                     case '\0':
-                        nuC = !NUC_OFF.Checked;
+                        skipCheckedChanged = !NUC_OFF.Checked;
                         NUC_OFF.Checked = true; break;
                     case '1':
-                        nuC = !NUC_ON.Checked;
+                        skipCheckedChanged = !NUC_ON.Checked;
                         NUC_ON.Checked = true; break;                    
                 }
             }                                                          
@@ -150,7 +150,7 @@ namespace ThermalGUI
                 }
                 else
                 {
-                    if (nuC == true) { nuC = false; return; } else { nuC = false; }
+                    if (skipCheckedChanged == true) { skipCheckedChanged = false; return; } else { skipCheckedChanged = false; }
                     if (evdebexGui.module == 33) { s.PortWrite(cmdUtil.CheckSumD(cmdUtil.setAutoNUCOn)); s.WaitForBytes(50); }
                     else { s.PortWrite(cmdUtil.maintenance); System.Threading.Thread.Sleep(250); s.PortWrite(cmdUtil.CheckSumD(cmdUtil.setAutoNUCOn)); }
                     get_Time();
@@ -173,7 +173,7 @@ namespace ThermalGUI
                 }
                 else
                 {
-                    if (nuC == true) { nuC = false; return; } else { nuC = false; }
+                    if (skipCheckedChanged == true) { skipCheckedChanged = false; return; } else { skipCheckedChanged = false; }
                     if (evdebexGui.module == 33) { s.PortWrite(cmdUtil.CheckSumD(cmdUtil.setAutoNUCOff)); }
                     else { s.PortWrite(cmdUtil.maintenance); System.Threading.Thread.Sleep(250); s.PortWrite(cmdUtil.CheckSumD(cmdUtil.setAutoNUCOff)); }
                     Time_interval.Clear();
@@ -184,13 +184,13 @@ namespace ThermalGUI
 
         private void Time_interval_TextChanged(object sender, EventArgs e)
         {
-            if (NUC_ON.Checked == true) { task = Time_interval.Text; } 
+            if (NUC_ON.Checked == true) { intervalText = Time_interval.Text; } 
         }
             
         private void SET_Click(object sender, EventArgs e)
         {                                                                
             byte interval;
-            if (!byte.TryParse(task, out interval))
+            if (!byte.TryParse(intervalText, out interval))
             {
                 MessageBox.Show(parser.GetSetting("NUCtimeWrong", "text"), parser.GetSetting("MessageWord3", "text"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;

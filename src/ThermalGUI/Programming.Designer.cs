@@ -42,7 +42,7 @@ namespace ThermalGUI
             this.FileSelect.TabIndex = 0;
             this.FileSelect.Text = "Open Files Directory";
             this.FileSelect.UseVisualStyleBackColor = true;
-            this.FileSelect.Click += new System.EventHandler(this.button1_Click);
+            this.FileSelect.Click += new System.EventHandler(this.FileSelect_Click);
             // 
             // progressBar1
             // 
@@ -64,7 +64,7 @@ namespace ThermalGUI
             this.DeleteAllRet.TabIndex = 3;
             this.DeleteAllRet.Text = "Delete All Reticles";
             this.DeleteAllRet.UseVisualStyleBackColor = true;
-            this.DeleteAllRet.Click += new System.EventHandler(this.button1_Click_1);
+            this.DeleteAllRet.Click += new System.EventHandler(this.DeleteAllRet_Click);
             // 
             // button2
             // 

@@ -187,7 +187,7 @@ namespace ThermalGUI
         }
 
 
-        private void button1_Click(object sender, EventArgs e)
+        private void FileSelect_Click(object sender, EventArgs e)
         {
             if (evdebexGui.module == 38 || evdebexGui.module == 40 || evdebexGui.module == 41)
             {
@@ -538,7 +538,7 @@ namespace ThermalGUI
         }
         #endregion
         // Delete Reticles
-        private void button1_Click_1(object sender, EventArgs e)
+        private void DeleteAllRet_Click(object sender, EventArgs e)
         {
             Cursor = Cursors.WaitCursor;
             if (evdebexGui.module == 38 || evdebexGui.module == 40 || evdebexGui.module == 41)
