@@ -46,7 +46,7 @@ namespace ThermalGUI
         public static byte[] XCoreBridge = { 0xE6, 0x05, 0x00, 0x01, 0x00 };
 
         public static byte[] Enable2PointNUC = { 168, 5, 23, 33 ,0x00};
-        public static byte[] DIsable2PointNUC = { 168, 5, 23, 34 ,0x00};
+        public static byte[] Disable2PointNUC = { 168, 5, 23, 34 ,0x00};
         
         public static byte[] ZoomQuadrant1 = { 168, 6, 31, 27,0x01 };
         public static byte[] ZoomQuadrant2 = { 168, 6, 31, 27,0x02};

@@ -330,7 +330,7 @@ namespace ThermalGUI.XCore
             {
                 if (previosState == CheckState.Checked)
                 {
-                    Byte[] cmd = cmdUtil.CheckSumD(cmdERC2.DIsable2PointNUC);
+                    Byte[] cmd = cmdUtil.CheckSumD(cmdERC2.Disable2PointNUC);
                     serialPort.PortWrite(cmd);
                     previosState = checkBox1.CheckState;
                 }
