@@ -212,6 +212,7 @@ namespace ThermalGUI.Tests
                 text = string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)) + " " + box.Text + " " + TextOf(box);
                 box.Close();
             });
+            Until(() => !OpenForms().Contains(box));
             return text;
         }
 
