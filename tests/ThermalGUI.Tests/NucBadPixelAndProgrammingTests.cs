@@ -8,7 +8,7 @@ using Xunit;
 
 namespace ThermalGUI.Tests
 {
-    public class FirstCommitDialogTests
+    public class NucBadPixelAndProgrammingTests
     {
         [Fact]
         public void NucSettingsNeedAShutter()
